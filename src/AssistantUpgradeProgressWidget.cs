@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class AssistantUpgradeProgressWidget : ProgressContinuousWidget {
+
+    public UISprite imgItem;
+
+    public void Init(string imgItem, string itemStr, float fullVal) {
+        this.Init(itemStr, fullVal);
+        this.imgItem.spriteName = imgItem;
+    }
+
+    public void Init(string imgItem) {
+        this.SetLabelItem(imgItem);
+    }
+}

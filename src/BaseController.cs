@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class BaseController : AbstractController {
+
+	void Awake () {
+	
+	}
+	
+	void Start () {
+	
+	}
+}

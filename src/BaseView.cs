@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class BaseView : AbstractView {
+
+	void Awake () {
+	
+	}
+	
+	void Start () {
+	
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class RaceUI_Button : AbstractWidget
+{
+    public void SetActive(bool show)
+    {
+        if (cachedGameObject == null)
+        {
+            cachedGameObject = gameObject;
+        }
+
+        if (cachedGameObject.activeSelf == show)
+        {
+            return;
+        }
+
+        cachedGameObject.SetActive(show);
+    }
+}
