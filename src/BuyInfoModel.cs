@@ -58,7 +58,7 @@ public class BuyInfoModel
 	/**
 	 * 购买
 	 */
-	public static void Buy(int buyId, string itemName, AbstractController parent, Constant.VoidStringDelegate delAfterSuccess, UIEventListener.VoidDelegate delAfterFail, params System.Object[] args)
+	public static void Buy(int buyId, string itemName, AbstractController parent, Constant.VoidStringDelegate delAfterSuccess, UIEventListener.VoidDelegate delAfterFail = null, params System.Object[] args)
 	{
 		BuyInfo info = GetInfo (buyId);
 		
@@ -68,7 +68,7 @@ public class BuyInfoModel
 	/**
 	 * 购买
 	 */
-	public static void Buy(BuyInfo info, string itemNameNew, AbstractController parent, Constant.VoidStringDelegate delAfterSuccessNew, UIEventListener.VoidDelegate delAfterFailNew, params System.Object[] args)
+	public static void Buy(BuyInfo info, string itemNameNew, AbstractController parent, Constant.VoidStringDelegate delAfterSuccessNew, UIEventListener.VoidDelegate delAfterFailNew = null, params System.Object[] args)
 	{
         buyInfo = info;
         itemName = itemNameNew;

@@ -33,9 +33,9 @@ public class DialogCommonController : AbstractController
         return this;
     }
 
-    public DialogCommonController InitText(int? titleId, int? confirmId, int? cancelId)
+    public DialogCommonController InitText(int? titleId = null, int? btnTextId4Confirm = null, int? cancelId = null)
     {
-        dialogCommonView.InitText(titleId, confirmId, cancelId);
+        dialogCommonView.InitText(titleId, btnTextId4Confirm, cancelId);
         return this;
     }
 

@@ -92,6 +92,7 @@ public class GiftInfoData
 
 public class GiftInfoModel
 {
+    public enum GiftEnum { exchange = GiftInfoData.GIFT_RESPECT_PACK }
     public GiftInfoModel()
     {
     }

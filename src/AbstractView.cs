@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class AbstractView : MonoBehaviour
+{
+    protected void Awake()
+    {
+    }
+
+    protected void Start()
+    {
+    }
+}

@@ -1,0 +1,4 @@
+public static class BuyInfoData
+{
+    public static readonly BuyInfo[] datas = new BuyInfo[] { };
+}

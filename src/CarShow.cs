@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class CarShow : MonoBehaviour
+{
+    public void ShowMaxView()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void ShowMiddleView()
+    {
+        throw new System.NotImplementedException();
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarUpgradeItem : MonoBehaviour
+{
+    public AbstractWidget btnUpgrade;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarUpgradeView : AbstractView
+{
+    public CarUpgradeItem itemAccele;
+}

@@ -1,0 +1,4 @@
+public static class DailyInfoData
+{
+    public static readonly DailyInfo[] datas = new DailyInfo[] { };
+}

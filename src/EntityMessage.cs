@@ -1,0 +1,8 @@
+public class EntityMessage
+{
+    public string content;
+
+    public EntityMessage()
+    {
+    }
+}

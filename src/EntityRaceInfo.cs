@@ -1,0 +1,8 @@
+public class EntityRaceInfo
+{
+    public int matchType;
+
+    public EntityRaceInfo()
+    {
+    }
+}

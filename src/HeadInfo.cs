@@ -1,0 +1,9 @@
+public class HeadInfo
+{
+    private int id;
+
+    public int Id
+    {
+        get { return id; }
+    }
+}

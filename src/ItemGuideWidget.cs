@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ItemGuideWidget : AbstractWidget
+{
+    public GameObject Obj2Guide;
+}

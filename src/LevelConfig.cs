@@ -1,0 +1,6 @@
+public class LevelConfig
+{
+    public int mode;
+    public int conditionPass;
+    public float timeLimitation;
+}

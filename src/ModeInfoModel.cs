@@ -1,0 +1,7 @@
+public static class ModeInfoModel
+{
+    public static ModeInfo GetModeInfo(int modeId)
+    {
+        throw new System.NotImplementedException();
+    }
+}

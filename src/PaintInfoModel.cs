@@ -1,0 +1,7 @@
+public static class PaintInfoModel
+{
+    public static PaintInfo[] GetPaintList(int carId)
+    {
+        throw new System.NotImplementedException();
+    }
+}

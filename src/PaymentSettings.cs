@@ -1,0 +1,7 @@
+public static class PaymentSettings
+{
+    public static int GetPayPointFromBuyID(int buyId)
+    {
+        throw new System.NotImplementedException();
+    }
+}

@@ -1,0 +1,13 @@
+public class RequestReward
+{
+    public int userId;
+
+    public RequestReward()
+    {
+    }
+
+    public RequestReward(int userId)
+    {
+        this.userId = userId;
+    }
+}

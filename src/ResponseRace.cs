@@ -1,0 +1,8 @@
+public class ResponseRace
+{
+    public EntityPlayerInfo[] aiArray;
+
+    public ResponseRace()
+    {
+    }
+}

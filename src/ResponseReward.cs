@@ -1,0 +1,6 @@
+public class ResponseReward
+{
+    public ResponseReward()
+    {
+    }
+}

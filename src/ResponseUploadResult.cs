@@ -1,0 +1,8 @@
+public class ResponseUploadResult
+{
+    public int? userId;
+
+    public ResponseUploadResult()
+    {
+    }
+}

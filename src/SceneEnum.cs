@@ -1,0 +1,4 @@
+public enum SceneEnum
+{
+    H = 0
+}

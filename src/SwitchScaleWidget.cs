@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SwitchScaleWidget : AbstractWidget
+{
+    public bool scaleAble;
+
+    public void Out()
+    {
+        throw new System.NotImplementedException();
+    }
+}

@@ -1,0 +1,7 @@
+public static class TreasureInfoModel
+{
+    public static TreasureInfo[] GetTreasureArray(string group)
+    {
+        throw new System.NotImplementedException();
+    }
+}

@@ -1,0 +1,14 @@
+public class UserInfo
+{
+    private int id;
+
+    public UserInfo(int id)
+    {
+        this.id = id;
+    }
+
+    public int Id
+    {
+        get { return id; }
+    }
+}

@@ -1,0 +1,45 @@
+// Stand-in for the NGUI plug-in: BetterList<T>, NGUI's list with a public size.
+using System.Collections.Generic;
+
+public class BetterList<T>
+{
+    public T[] buffer = new T[0];
+    public int size = 0;
+
+    public T this[int i] { get { return buffer[i]; } set { buffer[i] = value; } }
+
+    public IEnumerator<T> GetEnumerator()
+    {
+        for (int i = 0; i < size; ++i) yield return buffer[i];
+    }
+
+    public void Add(T item)
+    {
+        if (size == buffer.Length) System.Array.Resize(ref buffer, size == 0 ? 8 : size * 2);
+        buffer[size++] = item;
+    }
+
+    public bool Contains(T item)
+    {
+        return System.Array.IndexOf(buffer, item, 0, size) >= 0;
+    }
+
+    public bool Remove(T item)
+    {
+        int i = System.Array.IndexOf(buffer, item, 0, size);
+        if (i < 0) return false;
+        --size;
+        System.Array.Copy(buffer, i + 1, buffer, i, size - i);
+        buffer[size] = default(T);
+        return true;
+    }
+
+    public void Clear() { size = 0; }
+
+    public T[] ToArray()
+    {
+        T[] array = new T[size];
+        System.Array.Copy(buffer, array, size);
+        return array;
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for the NGUI plug-in: UIAtlas, a sprite sheet (no art here).
+using UnityEngine;
+
+public class UIAtlas : MonoBehaviour
+{
+}

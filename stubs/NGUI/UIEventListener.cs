@@ -1,0 +1,28 @@
+// Stand-in for the NGUI plug-in: UIEventListener, the per-object click/press/drag delegates.
+using UnityEngine;
+
+public class UIEventListener : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+    public delegate void BoolDelegate(GameObject go, bool state);
+    public delegate void VectorDelegate(GameObject go, Vector2 delta);
+
+    public VoidDelegate onClick;
+    public BoolDelegate onPress;
+    public VectorDelegate onDrag;
+
+    // A click as NGUI delivers it: none reaches an inactive object or a disabled button.
+    public void Click()
+    {
+        if (!gameObject.activeInHierarchy) return;
+        UIButton button = GetComponent<UIButton>();
+        if (button != null && !button.isEnabled) return;
+        if (onClick != null) onClick(gameObject);
+    }
+
+    public static UIEventListener Get(GameObject go)
+    {
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        return listener != null ? listener : go.AddComponent<UIEventListener>();
+    }
+}
