@@ -1,6 +1,8 @@
-// The start: does Unity's part and no more. Boots the first scene (Welcome), steps frames on the engine
-// stand-in's clock, reads commands (show, click NAME, back, type TEXT, wait SECONDS, quit) from the console
-// or a piped file and prints the screen after each: the active objects that show text or take a click.
+// The start: does Unity's part and no more. Starts the game server stand-in on 127.0.0.1 (the arguments
+// pass on to it: --notice TEXT, --battle closed) and points NetController at it. Boots the first scene
+// (Welcome), steps frames on the engine stand-in's clock, reads commands (show, click NAME, back,
+// type TEXT, wait SECONDS, quit) from the console or a piped file and prints the screen after each: the
+// active objects that show text or take a click.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +20,7 @@ public static class Program
         string prefs = Environment.GetEnvironmentVariable("GAME_PREFS") ?? Path.Combine(home, ".racinggame", "prefs.json");
         Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(prefs)));
         Engine.Reset(prefs);
+        NetController.SERVER_PRE = GameServer.Start(args).Url;
         Engine.LoadScene("Welcome");
         Engine.Wait(4f);
         Print();

@@ -1,62 +1,96 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class AbstractController : MonoBehaviour
 {
-    protected void Awake()
-    {
-    }
+    // the views on screen, the top one last: the Back key goes to the top one
+    private static readonly List<AbstractController> viewStack = new List<AbstractController>();
+    private static int frameBack = -1;
 
-    protected void Start()
-    {
-    }
+    private bool retained;
 
     public virtual void Update()
     {
-        throw new System.NotImplementedException();
+        if (Input.GetKeyDown(KeyCode.Escape) && frameBack != Time.frameCount && this == Top)
+        {
+            frameBack = Time.frameCount;
+            BackTop(null);
+        }
     }
 
     public virtual void Back(GameObject button)
     {
-        throw new System.NotImplementedException();
+        Remove();
     }
 
     public void PushView(AbstractController controller)
     {
-        throw new System.NotImplementedException();
+        viewStack.Remove(controller);
+        viewStack.Add(controller);
     }
 
     public void Remove()
     {
-        throw new System.NotImplementedException();
+        viewStack.Remove(this);
+        Destroy(gameObject);
     }
 
+    // a view that Back does not close (a loading dialog that may not be closed)
     public void Retain()
     {
-        throw new System.NotImplementedException();
+        retained = true;
+    }
+
+    // Back of the top view, as the Back key (the title bars' back button)
+    public void BackTop(GameObject button)
+    {
+        AbstractController top = Top;
+        if (null != top && !top.retained)
+        {
+            top.Back(button);
+        }
+    }
+
+    private static AbstractController Top
+    {
+        get
+        {
+            viewStack.RemoveAll(controller => !controller);
+            return viewStack.Count > 0 ? viewStack[viewStack.Count - 1] : null;
+        }
     }
 
     public void EnableStoreView()
     {
-        throw new System.NotImplementedException();
+        EnableView<StoreView>(true);
     }
 
     public void EnableLevelView()
     {
-        throw new System.NotImplementedException();
+        EnableView<LevelView>(true);
     }
 
     public void DisableStoreView()
     {
-        throw new System.NotImplementedException();
+        EnableView<StoreView>(false);
     }
 
     public void DisableLevelView()
     {
-        throw new System.NotImplementedException();
+        EnableView<LevelView>(false);
     }
 
     public void DisableCarView()
     {
-        throw new System.NotImplementedException();
+        EnableView<CarView>(false);
+    }
+
+    public static void EnableView<T>(bool enabled) where T : AbstractView
+    {
+        T view = FindObjectOfType<T>();
+        if (null != view)
+        {
+            view.EnableButtons(enabled);
+        }
     }
 }

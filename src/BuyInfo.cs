@@ -9,6 +9,18 @@ public class BuyInfo
     private int item;
     private int itemCount;
 
+    public BuyInfo(int id, string name, int descId, float currency, string typeCurrency, string typeItem, int item, int itemCount)
+    {
+        this.id = id;
+        this.name = name;
+        this.descId = descId;
+        this.currency = currency;
+        this.typeCurrency = typeCurrency;
+        this.typeItem = typeItem;
+        this.item = item;
+        this.itemCount = itemCount;
+    }
+
     public int Id
     {
         get { return id; }

@@ -2,53 +2,84 @@ using System.Collections.Generic;
 
 public static class CarInfoModel
 {
+    private static List<CarInfo> GetClassList(int classIndex)
+    {
+        List<CarInfo> list = new List<CarInfo>();
+        foreach (CarInfo info in CarInfoData.datas)
+        {
+            if (info.ClassType == classIndex)
+            {
+                list.Add(info);
+            }
+        }
+        return list;
+    }
+
     public static CarInfo GetSelected()
     {
-        throw new System.NotImplementedException();
+        return GetClassList(GameSettings.IndexCarClass)[GameSettings.IndexCarItem];
     }
 
     public static CarInfo GetCarInfo(int id)
     {
-        throw new System.NotImplementedException();
+        return CarInfoData.datas[id];
     }
 
     public static void ChooseTheCar(int carId)
     {
-        throw new System.NotImplementedException();
+        GameSettings.IndexCarClass = GetCarClassIndex(GetCarInfo(carId));
+        GameSettings.IndexCarItem = GetCarItemIndex(carId);
     }
 
+    // itemId: bit i set for car i
     public static List<CarInfo> GetCarInfoListByItemId(int itemId)
     {
-        throw new System.NotImplementedException();
+        List<CarInfo> list = new List<CarInfo>();
+        foreach (CarInfo info in CarInfoData.datas)
+        {
+            if ((itemId & (1 << info.Id)) != 0)
+            {
+                list.Add(info);
+            }
+        }
+        return list;
     }
 
     public static int GetClassSubCount(int classIndex)
     {
-        throw new System.NotImplementedException();
+        return GetClassList(classIndex).Count;
     }
 
     public static int GetClassCount()
     {
-        throw new System.NotImplementedException();
+        return CarInfoData.datas[CarInfoData.datas.Length - 1].ClassType + 1;
     }
 
     public static int GetCarClassIndex(CarInfo carInfo)
     {
-        throw new System.NotImplementedException();
+        return carInfo.ClassType;
     }
 
     public static int GetCarItemIndex(int carId)
     {
-        throw new System.NotImplementedException();
+        return GetClassList(GetCarInfo(carId).ClassType).IndexOf(GetCarInfo(carId));
     }
 
     public static bool NeedShowTestCar()
     {
-        throw new System.NotImplementedException();
+        return GetCarInfo(GameSettings.TestCarId).Locked;
     }
 
     public static List<CarInfo> GetLockedCarList()
     {
-        throw new System.NotImplementedException();
+        List<CarInfo> list = new List<CarInfo>();
+        foreach (CarInfo info in CarInfoData.datas)
+        {
+            if (info.Locked)
+            {
+                list.Add(info);
+            }
+        }
+        return list;
     }
 }

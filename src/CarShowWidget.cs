@@ -7,31 +7,31 @@ public class CarShowWidget : AbstractWidget
 
     public void Show()
     {
-        throw new System.NotImplementedException();
+        carView.SetActive(true);
     }
 
     public void Hide()
     {
-        throw new System.NotImplementedException();
+        carView.SetActive(false);
     }
 
     public void ShowCar(CarInfo carInfo)
     {
-        throw new System.NotImplementedException();
+        carShow.ShowCar(carInfo, carInfo.PaintCurrent ?? PaintInfoModel.GetPaintList(carInfo.Id)[0]);
     }
 
     public void UpdateCarPaint(PaintInfo paintInfo)
     {
-        throw new System.NotImplementedException();
+        carShow.ShowCar(carShow.CarInfo, paintInfo);
     }
 
     public bool ViewNormal()
     {
-        throw new System.NotImplementedException();
+        return carShow.ChangeView(CarShow.ViewEnum.normal);
     }
 
     public bool ViewUpgrade(bool hasAnimation)
     {
-        throw new System.NotImplementedException();
+        return carShow.ChangeView(CarShow.ViewEnum.upgrade);
     }
 }

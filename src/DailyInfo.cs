@@ -1,8 +1,16 @@
 public class DailyInfo
 {
+    private string awardType;
     private int awardCount;
     private int awardDescId;
-    private string awardType;
+
+    // awardType: a GameData.ItemTypeEnum name; awardCount: how many (for a car, its id); awardDescId: the award's name
+    public DailyInfo(string awardType, int awardCount, int awardDescId)
+    {
+        this.awardType = awardType;
+        this.awardCount = awardCount;
+        this.awardDescId = awardDescId;
+    }
 
     public int AwardCount
     {

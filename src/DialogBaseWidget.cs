@@ -1,19 +1,22 @@
 using UnityEngine;
 
+// The framed background of a dialog-like view, with its title.
 public class DialogBaseWidget : AbstractWidget
 {
+    public UILabel labelTitle;
+
     public void Show()
     {
-        throw new System.NotImplementedException();
+        gameObject.SetActive(true);
     }
 
     public void Hide()
     {
-        throw new System.NotImplementedException();
+        gameObject.SetActive(false);
     }
 
     public void SetTitle(string title)
     {
-        throw new System.NotImplementedException();
+        labelTitle.text = title;
     }
 }

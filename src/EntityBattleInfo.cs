@@ -3,19 +3,24 @@ using System.Collections.Generic;
 public class EntityBattleInfo
 {
     public int id;
+    public bool ready;  // being prepared: not open yet
     public List<EntityRaceInfo> raceList;
-
-    public EntityBattleInfo()
-    {
-    }
 
     public bool IsReady
     {
-        get { throw new System.NotImplementedException(); }
+        get { return ready; }
     }
 
+    // each race onto the battle level of its mode
     public void Init()
     {
-        throw new System.NotImplementedException();
+        if (null == raceList)
+        {
+            raceList = new List<EntityRaceInfo>();
+        }
+        foreach (EntityRaceInfo raceInfo in raceList)
+        {
+            LevelInfoModel.GetBattleLevel(raceInfo);
+        }
     }
 }

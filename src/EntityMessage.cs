@@ -1,8 +1,4 @@
 public class EntityMessage
 {
     public string content;
-
-    public EntityMessage()
-    {
-    }
 }

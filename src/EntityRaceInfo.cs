@@ -1,8 +1,4 @@
 public class EntityRaceInfo
 {
     public int matchType;
-
-    public EntityRaceInfo()
-    {
-    }
 }

@@ -4,10 +4,6 @@ public class EntityUserInfo
     public string name;
     public int headId;
 
-    public EntityUserInfo()
-    {
-    }
-
     public EntityUserInfo(int userId, string name, int headId)
     {
         this.userId = userId;

@@ -1,6 +1,6 @@
 public static class GameData
 {
-    public const float VAL_FULL_MAX_SPEED = 400f;
+    public const float VAL_FULL_MAX_SPEED = 500f;
     public const float VAL_FULL_ACCELE = 50f;
     public const float VAL_FULL_CONTROL = 100f;
     public const int VAL_FULL_CRASH = 5;

@@ -6,7 +6,7 @@ public static class GameSettings
     // Keys (PlayerPrefs)
 
     private const string KEY_ASSISTANT_LEVEL = "AssistantLevel";
-    private const string KEY_SOUND_SWITCH = "SoundSwitch";
+    private const string KEY_SOUND_SWITCH = "sound_switch";  // the key Welcome reads
     private const string KEY_CONTROL_WAY = "ControlWay";
     private const string KEY_DRIVE_VIEW = "DriveView";
     private const string KEY_COUNT_COIN = "CountCoin";
@@ -47,12 +47,18 @@ public static class GameSettings
     private const string KEY_PRE_LEVEL_FIRST_PASS = "LevelFirstPass_";
     private const string KEY_PRE_LEVEL_WIN = "CountLevelWin_";
     private const string KEY_PRE_LEVEL_LOSE = "CountLevelLose_";
+    private const string KEY_PRE_BATTLE_SCORE = "BattleScore_";
+    private const string KEY_PRE_BATTLE_TIME = "BattleTime_";
     private const string KEY_PRE_FIRST_RACE_OF_MODE = "FirstRaceOfMode_";
     private const string KEY_PRE_SKIP_MODE_INTRODUCE = "SkipModeIntroduce_";
     private const string KEY_PRE_LEVEL_MAXSPEED = "UpgradeLevelMaxspeed_";
     private const string KEY_PRE_LEVEL_ACCELE = "UpgradeLevelAccele_";
     private const string KEY_PRE_LEVEL_CONTROL = "UpgradeLevelControl_";
     private const string KEY_PRE_LEVEL_CRASH = "UpgradeLevelCrash_";
+    private const string KEY_PRE_CAR_LOCKED = "CarLocked_";
+    private const string KEY_PRE_LEVEL_PLAYED = "LevelPlayed_";
+    private const string KEY_PRE_TASK_PROGRESS = "TaskProgress_";
+    private const string KEY_PRE_TASK_GOT = "TaskGot_";
 
     ///////////////////////////////////////////////////////////////////////////
     // Helpers
@@ -247,12 +253,25 @@ public static class GameSettings
 
     public static void UnlockCar(CarInfo carInfo)
     {
-        throw new System.NotImplementedException();
+        SetBool(KEY_PRE_CAR_LOCKED + carInfo.Id, false);
+        // the test car moves on to the next locked car
+        if (carInfo.Id == TestCarId && CarInfoModel.GetLockedCarList().Count > 0)
+        {
+            TestCarId = CarInfoModel.GetLockedCarList()[0].Id;
+        }
+    }
+
+    public static bool GetCarLocked(int carId, bool lockedDefault)
+    {
+        return GetBool(KEY_PRE_CAR_LOCKED + carId, lockedDefault);
     }
 
     public static void UnlockLevel(LevelInfo levelInfo)
     {
-        SetBool(KEY_PRE_LEVEL_LOCKED + levelInfo.Id, false);
+        if (GetBool(KEY_PRE_LEVEL_LOCKED + levelInfo.Id, true))
+        {
+            SetBool(KEY_PRE_LEVEL_LOCKED + levelInfo.Id, false);
+        }
         levelInfo.LockedLevel = false;
     }
 
@@ -267,14 +286,22 @@ public static class GameSettings
         return GetBool(KEY_PRE_GIFT_GOT + giftInfo.Id, false);
     }
 
+    // the first chapter is open; another is open once its first level is
     public static bool GetChapterLocked(ChapterInfo chapterInfo)
     {
-        throw new System.NotImplementedException();
+        LevelInfo[] levels = LevelInfoModel.GetChapterArray(chapterInfo.Id);
+        return chapterInfo.IdIndex > 0 && (levels.Length == 0 || GetBool(KEY_PRE_LEVEL_LOCKED + levels[0].Id, true));
     }
 
     public static bool GetPaintLocked(PaintInfo paintInfo)
     {
         return GetBool(KEY_PRE_PAINT_LOCKED + paintInfo.Id, paintInfo.Locked);
+    }
+
+    public static void UnlockPaint(PaintInfo paintInfo)
+    {
+        SetBool(KEY_PRE_PAINT_LOCKED + paintInfo.Id, false);
+        paintInfo.Locked = false;
     }
 
     ///////////////////////////////////////////////////////////////////////////
@@ -324,6 +351,26 @@ public static class GameSettings
         SetInt(KEY_PRE_LEVEL_CRASH + carInfo.Id, level);
     }
 
+    public static int GetUpgradeLevelMaxspeed(CarInfo carInfo)
+    {
+        return GetInt(KEY_PRE_LEVEL_MAXSPEED + carInfo.Id, 0);
+    }
+
+    public static int GetUpgradeLevelAccele(CarInfo carInfo)
+    {
+        return GetInt(KEY_PRE_LEVEL_ACCELE + carInfo.Id, 0);
+    }
+
+    public static int GetUpgradeLevelControl(CarInfo carInfo)
+    {
+        return GetInt(KEY_PRE_LEVEL_CONTROL + carInfo.Id, 0);
+    }
+
+    public static int GetUpgradeLevelCrash(CarInfo carInfo, int levelBase)
+    {
+        return GetInt(KEY_PRE_LEVEL_CRASH + carInfo.Id, levelBase);
+    }
+
     ///////////////////////////////////////////////////////////////////////////
     // Test drive
 
@@ -335,7 +382,8 @@ public static class GameSettings
 
     public static int TestCarId
     {
-        get { return GetInt(KEY_TEST_CAR_ID, 0); }
+        get { return GetInt(KEY_TEST_CAR_ID, 1); }
+        private set { SetInt(KEY_TEST_CAR_ID, value); }
     }
 
     public static string TestDriveGiftTime
@@ -365,7 +413,7 @@ public static class GameSettings
 
     public static string HeroHead
     {
-        get { return GetString(KEY_HERO_HEAD, string.Empty); }
+        get { return GetString(KEY_HERO_HEAD, "head00"); }
     }
 
     public static int UserId
@@ -417,7 +465,11 @@ public static class GameSettings
 
     public static void AppendBattleReward(ResponseReward response)
     {
-        throw new System.NotImplementedException();
+        GiftInfo gift = BattleAwardInfoModel.GetAwardInfoByRank(response.rank).GetGiftInfo(response.matchType);
+        foreach (GiftItemInfo item in gift.ItemList)
+        {
+            BuyInfoModel.GetItem(item.Type, item.Count);
+        }
     }
 
     ///////////////////////////////////////////////////////////////////////////
@@ -426,7 +478,7 @@ public static class GameSettings
     public static int IndexLevelPage
     {
         get { return GetInt(KEY_INDEX_LEVEL_PAGE, 0); }
-        private set { SetInt(KEY_INDEX_LEVEL_PAGE, value); }
+        set { SetInt(KEY_INDEX_LEVEL_PAGE, value); }
     }
 
     public static void AddIndexLevelPage()
@@ -450,17 +502,23 @@ public static class GameSettings
 
     public static void LevelPlayed(LevelInfo levelInfo)
     {
-        throw new System.NotImplementedException();
+        SetBool(KEY_PRE_LEVEL_PLAYED + levelInfo.Id, true);
+        levelInfo.IsNew = false;
     }
 
+    // racing levels open one by one (UnlockLevel); the level after an open special level is open with it
     public static bool GetLevelLocked(LevelInfo levelInfo, string belongPre, bool isLockedPre)
     {
-        throw new System.NotImplementedException();
+        if (!levelInfo.IsRacingLevel || !GetBool(KEY_PRE_LEVEL_LOCKED + levelInfo.Id, true))
+        {
+            return false;
+        }
+        return !LevelInfo.LevelModeEnum.special.ToString().Equals(belongPre) || isLockedPre;
     }
 
     public static bool GetLevelNew(LevelInfo levelInfo)
     {
-        throw new System.NotImplementedException();
+        return levelInfo.IsRacingLevel && !levelInfo.LockedLevel && !GetBool(KEY_PRE_LEVEL_PLAYED + levelInfo.Id, false);
     }
 
     public static int GetLevelMedal(int levelId)
@@ -507,6 +565,11 @@ public static class GameSettings
         return GetInt(KEY_PRE_LEVEL_FIRST_PASS + levelId, -1);
     }
 
+    public static void SetLevelFirstPass(int levelId, int medalCount)
+    {
+        SetInt(KEY_PRE_LEVEL_FIRST_PASS + levelId, medalCount);
+    }
+
     public static int AnyRaceLevelPassed
     {
         get { return GetInt(KEY_ANY_RACE_LEVEL_PASSED, 0); }
@@ -539,9 +602,41 @@ public static class GameSettings
         AddInt(KEY_PRE_LEVEL_LOSE + levelInfo.Id, 1);
     }
 
+    // the best result of a battle level in this battle: true when this one beats it (more score, or as much sooner)
     public static bool RefreshLevelResult(LevelInfo levelInfo, int score, float time, bool flag)
     {
-        throw new System.NotImplementedException();
+        string key = LastBattleId + "_" + levelInfo.Id;
+        int scoreBest = GetInt(KEY_PRE_BATTLE_SCORE + key, -1);
+        if (score < scoreBest || (score == scoreBest && time >= PlayerPrefs.GetFloat(KEY_PRE_BATTLE_TIME + key, 0f)))
+        {
+            return false;
+        }
+        SetInt(KEY_PRE_BATTLE_SCORE + key, score);
+        PlayerPrefs.SetFloat(KEY_PRE_BATTLE_TIME + key, time);
+        return true;
+    }
+
+    ///////////////////////////////////////////////////////////////////////////
+    // Tasks
+
+    public static float GetTaskProgress(int taskId)
+    {
+        return PlayerPrefs.GetFloat(KEY_PRE_TASK_PROGRESS + taskId, 0f);
+    }
+
+    public static void SetTaskProgress(int taskId, float progress)
+    {
+        PlayerPrefs.SetFloat(KEY_PRE_TASK_PROGRESS + taskId, progress);
+    }
+
+    public static bool GetTaskGot(int taskId)
+    {
+        return GetBool(KEY_PRE_TASK_GOT + taskId, false);
+    }
+
+    public static void SetTaskGot(int taskId)
+    {
+        SetBool(KEY_PRE_TASK_GOT + taskId, true);
     }
 
     ///////////////////////////////////////////////////////////////////////////
@@ -560,5 +655,10 @@ public static class GameSettings
     public static void SetSkipModeIntroduce(int mode, bool value)
     {
         SetBool(KEY_PRE_SKIP_MODE_INTRODUCE + mode, value);
+    }
+
+    public static bool GetSkipModeIntroduce(int mode)
+    {
+        return GetBool(KEY_PRE_SKIP_MODE_INTRODUCE + mode, false);
     }
 }

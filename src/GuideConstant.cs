@@ -1,72 +1,111 @@
+using UnityEngine;
+
+// which guide is due: the guides come one after another, in the order the game meets them, each once
 public static class GuideConstant
 {
+    private enum StageEnum { two, one, three, simpleMain, simpleLevel, simpleCar, simpleCarEquip, simpleResultWin, done }
+
+    private const string KEY_GUIDE_STAGE = "GuideStage";
+
+    private static StageEnum Stage
+    {
+        get { return (StageEnum)PlayerPrefs.GetInt(KEY_GUIDE_STAGE, 0); }
+        set { PlayerPrefs.SetInt(KEY_GUIDE_STAGE, (int)value); }
+    }
+
+    // finishing (or skipping) the guide due goes on to the next one
+    private static void Finish(StageEnum stage)
+    {
+        if (Stage == stage)
+        {
+            Stage = stage + 1;
+        }
+    }
+
+    // the result guides and the reward guide after the first race
     public static bool NeedShowGuideOne()
     {
-        throw new System.NotImplementedException();
+        return StageEnum.one == Stage;
     }
 
+    // the main feature guide at the first start, and the garage's part of it
     public static bool NeedShowGuideTwo()
     {
-        throw new System.NotImplementedException();
+        return StageEnum.two == Stage;
     }
 
+    // the assistant guide
     public static bool NeedShowGuideThree()
     {
-        throw new System.NotImplementedException();
+        return StageEnum.three == Stage;
     }
 
     public static bool NeedShowGuideSimpleMain()
     {
-        throw new System.NotImplementedException();
+        return StageEnum.simpleMain == Stage;
+    }
+
+    public static bool NeedShowGuideSimpleLevel()
+    {
+        return StageEnum.simpleLevel == Stage;
     }
 
     public static bool NeedShowGuideSimpleCar()
     {
-        throw new System.NotImplementedException();
+        return StageEnum.simpleCar == Stage;
     }
 
     public static bool NeedShowGuideSimpleCarEquip()
     {
-        throw new System.NotImplementedException();
+        return StageEnum.simpleCarEquip == Stage;
     }
 
     public static bool NeedShowGuideSimpleResultWin()
     {
-        throw new System.NotImplementedException();
+        return StageEnum.simpleResultWin == Stage;
     }
 
+    // the first race's result ends the main guide (two); the reward guide's last step ends one
     public static void FinishGuideOne()
     {
-        throw new System.NotImplementedException();
+        if (Stage <= StageEnum.one)
+        {
+            Stage = Stage + 1;
+        }
+    }
+
+    public static void FinishGuideTwo()
+    {
+        Finish(StageEnum.two);
     }
 
     public static void FinishGuideThree()
     {
-        throw new System.NotImplementedException();
+        Finish(StageEnum.three);
     }
 
     public static void FinishGuideSimpleMain()
     {
-        throw new System.NotImplementedException();
+        Finish(StageEnum.simpleMain);
     }
 
     public static void FinishGuideSimpleCar()
     {
-        throw new System.NotImplementedException();
+        Finish(StageEnum.simpleCar);
     }
 
     public static void FinishGuideSimpleCarEquip()
     {
-        throw new System.NotImplementedException();
+        Finish(StageEnum.simpleCarEquip);
     }
 
     public static void FinishGuideSimpleLevel()
     {
-        throw new System.NotImplementedException();
+        Finish(StageEnum.simpleLevel);
     }
 
     public static void FinishGuideSimpleResultWin()
     {
-        throw new System.NotImplementedException();
+        Finish(StageEnum.simpleResultWin);
     }
 }

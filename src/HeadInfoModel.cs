@@ -2,6 +2,13 @@ public static class HeadInfoModel
 {
     public static HeadInfo GetHeadInfoByName(string name)
     {
-        throw new System.NotImplementedException();
+        foreach (HeadInfo info in HeadInfoData.datas)
+        {
+            if (info.Name.Equals(name))
+            {
+                return info;
+            }
+        }
+        return null;
     }
 }

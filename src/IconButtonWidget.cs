@@ -2,28 +2,41 @@ using UnityEngine;
 
 public class IconButtonWidget : AbstractWidget
 {
+    public UISprite imgCurrency;
+    public UILabel labelPrice;
+
     public void SetDelegate(UIEventListener.VoidDelegate del)
     {
-        throw new System.NotImplementedException();
+        UIEventListener.Get(gameObject).onClick = del;
     }
 
     public void Show()
     {
-        throw new System.NotImplementedException();
+        gameObject.SetActive(true);
     }
 
     public void Hide()
     {
-        throw new System.NotImplementedException();
+        gameObject.SetActive(false);
     }
 
     public void ShowCurrencyContent(int buyId)
     {
-        throw new System.NotImplementedException();
+        ShowCurrencyContent(BuyInfoModel.GetInfo(buyId));
     }
 
     public void ShowCurrencyContent(BuyInfo buyInfo)
     {
-        throw new System.NotImplementedException();
+        string typeCurrency = buyInfo.TypeCurrency;
+        imgCurrency.gameObject.SetActive(!typeCurrency.Equals(GameData.CurrencyTypeEnum.RMB.ToString()));
+        if (typeCurrency.Equals(GameData.CurrencyTypeEnum.RMB.ToString()))
+        {
+            labelPrice.text = i18n.GetString(568) + " " + buyInfo.Currency;
+        }
+        else
+        {
+            imgCurrency.spriteName = (typeCurrency.Equals(GameData.CurrencyTypeEnum.COI.ToString()) ? GameData.ItemImgEnum.item_coin : GameData.ItemImgEnum.item_diamond).ToString();
+            labelPrice.text = buyInfo.Currency + "";
+        }
     }
 }

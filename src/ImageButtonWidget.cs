@@ -4,16 +4,16 @@ public class ImageButtonWidget : AbstractWidget
 {
     public void SetDelegate(UIEventListener.VoidDelegate del)
     {
-        throw new System.NotImplementedException();
+        UIEventListener.Get(gameObject).onClick = del;
     }
 
     public void Show()
     {
-        throw new System.NotImplementedException();
+        gameObject.SetActive(true);
     }
 
     public void Hide()
     {
-        throw new System.NotImplementedException();
+        gameObject.SetActive(false);
     }
 }

@@ -2,53 +2,74 @@ using UnityEngine;
 
 public class LabelButtonWidget : AbstractWidget
 {
+    public UILabel label;
+    public UILabel labelSuperscript;
+    public UILabel labelMark;
+
     public void SetDelegate(UIEventListener.VoidDelegate del)
     {
-        throw new System.NotImplementedException();
+        UIEventListener.Get(gameObject).onClick = del;
     }
 
     public void SetLabel(int labelId)
     {
-        throw new System.NotImplementedException();
+        SetLabel(i18n.GetString(labelId));
     }
 
     public void SetLabel(string label)
     {
-        throw new System.NotImplementedException();
+        this.label.text = label;
     }
 
     public void SetLabelSize(int size)
     {
-        throw new System.NotImplementedException();
+        label.fontSize = size;
     }
 
     public void SetSuperscriptLabel(int labelId)
     {
-        throw new System.NotImplementedException();
+        labelSuperscript.text = i18n.GetString(labelId);
     }
 
+    // the corner mark with the count of what waits behind the button (none at 0)
     public void SetMarkValue(int value, Vector3 offset, int type)
     {
-        throw new System.NotImplementedException();
+        labelMark.text = value > 0 ? value.ToString() : string.Empty;
+        labelMark.transform.localPosition = offset;
     }
 
     public void Show()
     {
-        throw new System.NotImplementedException();
+        gameObject.SetActive(true);
     }
 
     public void Hide()
     {
-        throw new System.NotImplementedException();
+        gameObject.SetActive(false);
     }
 
-    public void Enabled(bool flag = true)
+    // changeColor: greyed while disabled
+    public void Enabled(bool changeColor = true)
     {
-        throw new System.NotImplementedException();
+        SetEnabled(true, changeColor);
     }
 
-    public void Disabled(bool flag = true)
+    public void Disabled(bool changeColor = true)
     {
-        throw new System.NotImplementedException();
+        SetEnabled(false, changeColor);
+    }
+
+    private void SetEnabled(bool enabled, bool changeColor)
+    {
+        UIButton button = GetComponent<UIButton>();
+        if (null == button)
+        {
+            button = gameObject.AddComponent<UIButton>();
+        }
+        button.isEnabled = enabled;
+        if (changeColor)
+        {
+            label.color = enabled ? Color.white : Color.gray;
+        }
     }
 }

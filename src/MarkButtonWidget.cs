@@ -2,38 +2,43 @@ using UnityEngine;
 
 public class MarkButtonWidget : AbstractWidget
 {
+    public UISprite icon;
+    public UILabel label;
+    public UILabel labelSub;
+    public UILabel labelMark;
+
     public void SetDelegate(UIEventListener.VoidDelegate del)
     {
-        throw new System.NotImplementedException();
+        UIEventListener.Get(gameObject).onClick = del;
     }
 
     public void Hide()
     {
-        throw new System.NotImplementedException();
+        gameObject.SetActive(false);
     }
 
     public void SetIcon(string spriteName)
     {
-        throw new System.NotImplementedException();
+        icon.spriteName = spriteName;
     }
 
     public void SetLabel(int labelId)
     {
-        throw new System.NotImplementedException();
+        label.text = i18n.GetString(labelId);
     }
 
     public void SetLabelSub(int labelId)
     {
-        throw new System.NotImplementedException();
+        SetLabelSub(i18n.GetString(labelId));
     }
 
     public void SetLabelSub(string label)
     {
-        throw new System.NotImplementedException();
+        labelSub.text = label;
     }
 
     public void SetMarkValue(int value)
     {
-        throw new System.NotImplementedException();
+        labelMark.text = value > 0 ? value.ToString() : string.Empty;
     }
 }

@@ -6,6 +6,15 @@ public class ModeInfo
     private int descId;
     private string img;
 
+    public ModeInfo(int id, int nameId, int nameSubId, int descId, string img)
+    {
+        this.id = id;
+        this.nameId = nameId;
+        this.nameSubId = nameSubId;
+        this.descId = descId;
+        this.img = img;
+    }
+
     public int Id
     {
         get { return id; }

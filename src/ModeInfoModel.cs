@@ -2,6 +2,6 @@ public static class ModeInfoModel
 {
     public static ModeInfo GetModeInfo(int modeId)
     {
-        throw new System.NotImplementedException();
+        return ModeInfoData.datas[modeId];
     }
 }

@@ -15,7 +15,7 @@ public class NetController : MonoBehaviour {
         reward,       //领取安慰金
     }
 
-    private static string SERVER_PRE = "http://203.0.113.10:9811/gamecenter/";
+    public static string SERVER_PRE = "http://203.0.113.10:9811/gamecenter/";
 
     #region begin----↓运输协议↓----Servlet--不同平台可以与外部通信的部分----
 

@@ -1,5 +1,11 @@
+// the phone platform (PlatformSdk): feedback, comment, more games, channel and the text editor
 public class PlatformUtil
 {
+    private const string CHANNEL_UC = "uc";
+    // the text editor's only use (type 6): the exchange code, typed back to the main menu
+    private const string EDITOR_RECEIVER = "ViewPrimary";
+    private const string EDITOR_METHOD = "onExchangeCode";
+
     private static PlatformUtil instance;
 
     public static PlatformUtil Instance
@@ -16,36 +22,37 @@ public class PlatformUtil
 
     public void ShowTextEditor(int type)
     {
-        throw new System.NotImplementedException();
+        PlatformSdk.ShowTextEditor(type, EDITOR_RECEIVER, EDITOR_METHOD);
     }
 
     public static void ShowFeedBack()
     {
-        throw new System.NotImplementedException();
+        PlatformSdk.Call("feedback");
     }
 
     public static void Comment()
     {
-        throw new System.NotImplementedException();
+        PlatformSdk.Call("comment");
     }
 
+    // no extra exit dialog on this platform: the game asks itself
     public static bool ExitExtra()
     {
-        throw new System.NotImplementedException();
+        return false;
     }
 
     public static bool NeedShowMoreGames()
     {
-        throw new System.NotImplementedException();
+        return !IsUCChannel();
     }
 
     public static bool IsUCChannel()
     {
-        throw new System.NotImplementedException();
+        return CHANNEL_UC == PlatformSdk.Channel;
     }
 
     public static void ShowMoreGames()
     {
-        throw new System.NotImplementedException();
+        PlatformSdk.Call("moreGames");
     }
 }

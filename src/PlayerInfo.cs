@@ -6,14 +6,16 @@ public class PlayerInfo
     private int nameId;
     private string imgHead;
     private int intelligent;
-    private int score;
+    private int maxSpeed;
     private int accele;
     private int control;
     private int crash;
     private int? paintId;
     private string name;
+    private CarInfo carInfo;
 
-    public PlayerInfo(int levelId, int index, int carId, int nameId, string imgHead, int intelligent, int score, int accele, int control, int crash, int? paintId)
+    // an AI player of a level: its car with the player's own performance and paint (null: the paints of the car in turn)
+    public PlayerInfo(int levelId, int index, int carId, int nameId, string imgHead, int intelligent, int maxSpeed, int accele, int control, int crash, int? paintId)
     {
         this.levelId = levelId;
         this.index = index;
@@ -21,16 +23,24 @@ public class PlayerInfo
         this.nameId = nameId;
         this.imgHead = imgHead;
         this.intelligent = intelligent;
-        this.score = score;
+        this.maxSpeed = maxSpeed;
         this.accele = accele;
         this.control = control;
         this.crash = crash;
         this.paintId = paintId;
     }
 
+    // the name of its text id; a player without one (nameId < 0) gets its name given
     public string Name
     {
-        get { throw new System.NotImplementedException(); }
+        get
+        {
+            if (name == null && nameId >= 0)
+            {
+                name = i18n.GetString(nameId);
+            }
+            return name;
+        }
         set { name = value; }
     }
 
@@ -41,7 +51,18 @@ public class PlayerInfo
 
     public CarInfo CarInfo
     {
-        get { throw new System.NotImplementedException(); }
+        get
+        {
+            if (carInfo == null)
+            {
+                carInfo = new CarInfo(CarInfoModel.GetCarInfo(carId), maxSpeed, accele, control, crash);
+                if (paintId.HasValue)
+                {
+                    carInfo.PaintCurrent = PaintInfoModel.GetPaintInfo(paintId.Value);
+                }
+            }
+            return carInfo;
+        }
     }
 
     public int? Intelligent

@@ -1,39 +1,51 @@
 using UnityEngine;
 
+// A performance bar: its background is as long as the full value, the bar as the value.
 public class ProgressContinuousWidget : AbstractWidget
 {
+    public UILabel labelName;
+    public UILabel labelValue;
+    public UISprite imgBackground;
+    public UISprite imgProgress;
+
+    private float fullValue = 1f;
+
     public void Init(string label, float fullValue)
     {
-        throw new System.NotImplementedException();
+        labelName.text = label;
+        this.fullValue = fullValue;
     }
 
     public void ResetLength(float fullValue, int width)
     {
-        throw new System.NotImplementedException();
+        this.fullValue = fullValue;
+        imgBackground.width = width;
     }
 
     public void SetValue(float value)
     {
-        throw new System.NotImplementedException();
+        SetValue(value, "{0:F0}");
     }
 
     public void SetValue(float value, string format)
     {
-        throw new System.NotImplementedException();
+        SetValue(value, 0f, format);
     }
 
-    public void SetValue(float value, float fullValue, string format)
+    // baseValue is added to the value shown, not to the bar
+    public void SetValue(float value, float baseValue, string format)
     {
-        throw new System.NotImplementedException();
+        imgProgress.width = fullValue > 0f ? (int)(imgBackground.width * Mathf.Clamp01(value / fullValue)) : 0;
+        labelValue.text = string.Format(format, baseValue + value);
     }
 
     protected void SetLabelItem(string label)
     {
-        throw new System.NotImplementedException();
+        labelName.text = label;
     }
 
     public void Hide()
     {
-        throw new System.NotImplementedException();
+        gameObject.SetActive(false);
     }
 }

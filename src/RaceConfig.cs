@@ -2,6 +2,14 @@ public static class RaceConfig
 {
     public static LevelConfig GetLevelConfig(LevelInfo levelInfo)
     {
-        throw new System.NotImplementedException();
+        LevelConfig config = new LevelConfig();
+        config.mode = levelInfo.ModeId;
+        config.conditionPass = levelInfo.ConditionPass;
+        config.timeLimitation = levelInfo.TimeLimit;
+        config.laps = levelInfo.Round;
+        config.coinQuantity = levelInfo.CoinQuantity;
+        config.ratioAI = levelInfo.RatioAI;
+        config.players = levelInfo.PlayerList;
+        return config;
     }
 }

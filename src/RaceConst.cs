@@ -10,7 +10,7 @@ public class RaceConst
 
     public static string GetRaceModeName(int mode)
     {
-        throw new System.NotImplementedException();
+        return i18n.GetString(ModeInfoModel.GetModeInfo(mode).NameId);
     }
 
     public static string GetRaceModeIcon(int mode)
@@ -18,8 +18,9 @@ public class RaceConst
         return raceLevelIcons[mode];
     }
 
+    // the tips 217 to 222 are in RaceMode order, as RaceUI_ModeInfo shows them
     public static string GetRaceModeTip(int mode)
     {
-        throw new System.NotImplementedException();
+        return i18n.GetString(217 + mode);
     }
 }

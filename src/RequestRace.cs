@@ -5,10 +5,6 @@ public class RequestRace
     public int matchType;
     public int classType;
 
-    public RequestRace()
-    {
-    }
-
     public RequestRace(int userId, int battleId, int matchType, int classType)
     {
         this.userId = userId;

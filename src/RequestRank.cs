@@ -4,10 +4,6 @@ public class RequestRank
     public int matchType;
     public int userId;
 
-    public RequestRank()
-    {
-    }
-
     public RequestRank(int battleId, int matchType, int userId)
     {
         this.battleId = battleId;

@@ -2,10 +2,6 @@ public class RequestReward
 {
     public int userId;
 
-    public RequestReward()
-    {
-    }
-
     public RequestReward(int userId)
     {
         this.userId = userId;

@@ -6,8 +6,4 @@ public class RequestUploadResult
     public EntityCarInfo car;
     public int score;
     public int time;
-
-    public RequestUploadResult()
-    {
-    }
 }

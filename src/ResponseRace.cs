@@ -1,8 +1,4 @@
 public class ResponseRace
 {
     public EntityPlayerInfo[] aiArray;
-
-    public ResponseRace()
-    {
-    }
 }

@@ -1,6 +1,5 @@
 public class ResponseRank
 {
-    public ResponseRank()
-    {
-    }
+    public int rank;
+    public int total;
 }

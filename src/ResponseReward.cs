@@ -1,6 +1,5 @@
 public class ResponseReward
 {
-    public ResponseReward()
-    {
-    }
+    public int matchType;
+    public int rank;
 }

@@ -1,8 +1,4 @@
 public class ResponseUploadResult
 {
     public int? userId;
-
-    public ResponseUploadResult()
-    {
-    }
 }

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public class ResultView : AbstractView
 {
+    // the result animation: its end shows what follows (ResultAnimationNotify)
+    private const float TIME_ANIMATION = 1.5f;
+
     public UIEventListener.VoidDelegate delSuperGift;
     public UIEventListener.VoidDelegate delGetAward;
     public UIEventListener.VoidDelegate delUpgrade;
@@ -10,52 +13,115 @@ public class ResultView : AbstractView
     public UITexture mask;
     public GameObject parentPan;
     public UISprite imgTitle;
+    public UILabel labelDesc;
+    public UILabel labelCondition;
+    public UILabel labelRecord;
+    public UILabel labelNewRecord;
+    public GameObject panPlayerList;
     public LabelButtonWidget btnSuperGift;
-    public AbstractWidget btnGetAward;
-    public AbstractWidget btnRetry;
+    public LabelButtonWidget btnGetAward;
+    public LabelButtonWidget btnUpgrade;
+    public LabelButtonWidget btnSelectLevel;
+    public LabelButtonWidget btnRetry;
+    public AudioClip soundWin;
+    public ResultAnimationNotify animationNotify;
+
+    private ItemPlayerResultWidget itemHero;
+
+    private void Awake()
+    {
+        btnSuperGift.SetLabel(82);
+        btnGetAward.SetLabel(320);
+        btnUpgrade.SetLabel(290);
+        btnSelectLevel.SetLabel(321);
+        btnRetry.SetLabel(322);
+        labelNewRecord.text = i18n.GetString(351);
+    }
+
+    private void Start()
+    {
+        btnSuperGift.SetDelegate(delSuperGift);
+        btnGetAward.SetDelegate(delGetAward);
+        btnUpgrade.SetDelegate(delUpgrade);
+        btnSelectLevel.SetDelegate(delSelectLevel);
+        btnRetry.SetDelegate(delRetry);
+    }
 
     public ItemPlayerResultWidget ItemHero
     {
-        get { throw new System.NotImplementedException(); }
+        get { return itemHero; }
     }
 
     public void AddPlayerResult(RaceRegister register, int index, int count, int heroIndex)
     {
-        throw new System.NotImplementedException();
+        ItemPlayerResultWidget item = ItemPlayerResultWidget.Create(panPlayerList, register, LevelInfoModel.GetSelected(), index, count, index == heroIndex);
+        if (index == heroIndex)
+        {
+            itemHero = item;
+        }
     }
 
+    // the buttons wait for the end of the animation
     public void EnableAllButton()
     {
-        throw new System.NotImplementedException();
+        btnGetAward.Enabled();
+        btnUpgrade.Enabled();
+        btnSelectLevel.Enabled();
+        btnRetry.Enabled();
     }
 
     public void Hide4Gift(GameObject button)
     {
-        throw new System.NotImplementedException();
+        mask.gameObject.SetActive(false);
     }
 
     public void Show4Gift()
     {
-        throw new System.NotImplementedException();
+        mask.gameObject.SetActive(true);
     }
 
     public void PlaySoundWin(float[] delays)
     {
-        throw new System.NotImplementedException();
+        foreach (float delay in delays)
+        {
+            Invoke("PlaySoundWinInvoke", delay);
+        }
     }
 
+    protected void PlaySoundWinInvoke()
+    {
+        AudioUtil.PlaySoundEffect(soundWin);
+    }
+
+    // the offers after a lost race; none on the guide level
     public void ShowViewAfterLose(LevelInfo levelInfo)
     {
-        throw new System.NotImplementedException();
+        EnableAllButton();
+        if (!levelInfo.IsGuideLevel)
+        {
+            AfterLoseController.Create(parentPan, itemHero);
+        }
     }
 
     public void UpdateRecord(bool isUpdateScore)
     {
-        throw new System.NotImplementedException();
+        float record = GameSettings.GetLevelRecord(LevelInfoModel.GetSelected().Id);
+        labelRecord.text = record < 0f ? string.Empty : string.Format(i18n.GetString(323), Utils.ConvertTime2String(record));
+        labelNewRecord.gameObject.SetActive(isUpdateScore);
     }
 
+    // a won race takes its award, a lost one goes to the upgrade
     public void UpdateResult(bool isPass, string desc, string condition)
     {
-        throw new System.NotImplementedException();
+        imgTitle.spriteName = isPass ? "title_win" : "title_lose";
+        labelDesc.text = desc;
+        labelCondition.text = condition;
+        btnGetAward.gameObject.SetActive(isPass);
+        btnUpgrade.gameObject.SetActive(!isPass);
+        btnGetAward.Disabled();
+        btnUpgrade.Disabled();
+        btnSelectLevel.Disabled();
+        btnRetry.Disabled();
+        animationNotify.Invoke("ShowViewAfterResult", TIME_ANIMATION);
     }
 }

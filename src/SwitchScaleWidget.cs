@@ -1,11 +1,12 @@
 using UnityEngine;
 
+// a dialog's panel that shrinks away when it closes (at once when not scaleAble)
 public class SwitchScaleWidget : AbstractWidget
 {
-    public bool scaleAble;
+    public bool scaleAble = true;
 
     public void Out()
     {
-        throw new System.NotImplementedException();
+        TweenScale.Begin(gameObject, scaleAble ? 0.2f : 0f, Vector3.zero);
     }
 }

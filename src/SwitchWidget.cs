@@ -1,36 +1,45 @@
 using UnityEngine;
 
+// a panel that slides between its place (in) and posOut
 public class SwitchWidget : AbstractWidget
 {
     public Vector3 posOut;
+    public float duration = 0.3f;
+
+    private Vector3 posIn;
+
+    void Awake()
+    {
+        posIn = transform.localPosition;
+    }
 
     public Vector3 Pos
     {
-        set { throw new System.NotImplementedException(); }
+        set { TweenPosition.Begin(gameObject, duration, value); }
     }
 
     public Vector3 PosIn
     {
-        get { throw new System.NotImplementedException(); }
+        get { return posIn; }
     }
 
     public Vector3 PosOffset
     {
-        get { throw new System.NotImplementedException(); }
+        get { return posOut - posIn; }
     }
 
     public float Duration
     {
-        get { throw new System.NotImplementedException(); }
+        get { return duration; }
     }
 
     public void In()
     {
-        throw new System.NotImplementedException();
+        Pos = posIn;
     }
 
     public void Out()
     {
-        throw new System.NotImplementedException();
+        Pos = posOut;
     }
 }

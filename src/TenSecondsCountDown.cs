@@ -1,19 +1,34 @@
 using UnityEngine;
 
+// the last ten seconds, counted down on the label it sits on; stays at 0 until hidden
 public class TenSecondsCountDown : MonoBehaviour
 {
+    private float leftTime;
+
     public void AddTime(int t)
     {
-        throw new System.NotImplementedException();
+        leftTime += t;
+        if (leftTime > 10f)
+        {
+            Hide();
+        }
     }
 
     public void Hide()
     {
-        throw new System.NotImplementedException();
+        gameObject.SetActive(false);
     }
 
     public void TenCountDown()
     {
-        throw new System.NotImplementedException();
+        leftTime = 10f;
+        gameObject.SetActive(true);
+        GetComponent<UILabel>().text = "10";
+    }
+
+    private void Update()
+    {
+        leftTime = Mathf.Max(0f, leftTime - Time.deltaTime);
+        GetComponent<UILabel>().text = Mathf.CeilToInt(leftTime).ToString();
     }
 }

@@ -2,13 +2,16 @@ using UnityEngine;
 
 public class TitleBarNormalWidget : AbstractWidget
 {
+    public ImageButtonWidget btnBack;
+    public UILabel labelTitle;
+
     public void SetDelBack(UIEventListener.VoidDelegate del)
     {
-        throw new System.NotImplementedException();
+        btnBack.SetDelegate(del);
     }
 
     public void SetTitle(string title)
     {
-        throw new System.NotImplementedException();
+        labelTitle.text = title;
     }
 }

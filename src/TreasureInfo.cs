@@ -1,18 +1,34 @@
 public class TreasureInfo
 {
-    private object id;
-    private object group;
+    private int? id;
+    private string group;
     private string type;
     private int count;
     private int ratio;
 
-    public TreasureInfo(object id, object group, string type, int count, int ratio)
+    // type: a GameData.ItemTypeEnum name; count: how many (for a car, its bits); ratio: its chance in the group, in percent
+    public TreasureInfo(int? id, string group, string type, int count, int ratio)
     {
         this.id = id;
         this.group = group;
         this.type = type;
         this.count = count;
         this.ratio = ratio;
+    }
+
+    public string Group
+    {
+        get { return group; }
+    }
+
+    public string Type
+    {
+        get { return type; }
+    }
+
+    public int Count
+    {
+        get { return count; }
     }
 
     public int Ratio

@@ -1,197 +1,214 @@
+using UnityEngine;
+
+// the analytics (UMeng): every call sends its event; the CheckFirst ones send theirs once per install
 public static class UMengConstant
 {
+    private const string KEY_PRE_FIRST = "UMengFirst_";
+
     public static void OnEvent(string eventId, string label)
     {
-        throw new System.NotImplementedException();
+        UMengSdk.OnEvent(eventId, label);
     }
 
     public static void Buy(string item, int amount, int price)
     {
-        throw new System.NotImplementedException();
+        OnEvent("Buy", string.Format("{0}_{1}_{2}", item, amount, price));
     }
 
     public static void Bonus(string item, int amount, int price, int source)
     {
-        throw new System.NotImplementedException();
+        OnEvent("Bonus", string.Format("{0}_{1}_{2}_{3}", item, amount, price, source));
     }
 
     public static void FinishLevel(string level)
     {
-        throw new System.NotImplementedException();
+        OnEvent("FinishLevel", level);
     }
 
     public static void FailLevel(string level)
     {
-        throw new System.NotImplementedException();
+        OnEvent("FailLevel", level);
     }
 
+    // the mean frame rate since the start
     public static string FormatFPS()
     {
-        throw new System.NotImplementedException();
+        return ((int)(Time.frameCount / Mathf.Max(Time.realtimeSinceStartup, 1f))).ToString();
     }
 
+    private static void CheckFirst(string name)
+    {
+        if (0 == PlayerPrefs.GetInt(KEY_PRE_FIRST + name, 0))
+        {
+            PlayerPrefs.SetInt(KEY_PRE_FIRST + name, 1);
+            OnEvent("First", name);
+        }
+    }
+
+    // the level's first pass, kept with its medals (ResultController reads it back)
     public static void CheckFirstPassRace(LevelInfo levelInfo, int medalCount)
     {
-        throw new System.NotImplementedException();
+        GameSettings.SetLevelFirstPass(levelInfo.Id, medalCount);
+        OnEvent("FirstPass", string.Format("{0}_{1}", levelInfo.SerialName, medalCount));
     }
 
     public static void CheckFirstPassRaceNormalAll()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("PassRaceNormalAll");
     }
 
     public static void CheckFirstPassRaceSpecialAll()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("PassRaceSpecialAll");
     }
 
     public static void CheckFirstPassRaceAll()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("PassRaceAll");
     }
 
     public static void CheckFirstAssistView()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("AssistView");
     }
 
     public static void CheckFirstAssistUp()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("AssistUp");
     }
 
     public static void CheckFirstCarPackage()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("CarPackage");
     }
 
     public static void CheckFirstTryViewFromGarage()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("TryViewFromGarage");
     }
 
     public static void CheckFirstClickStart()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("ClickStart");
     }
 
     public static void CheckFirstCarEquipView()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("CarEquipView");
     }
 
     public static void CheckFirstIntoCar()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("IntoCar");
     }
 
     public static void CheckFirstGarageView()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("GarageView");
     }
 
     public static void CheckFirstClickCar()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("ClickCar");
     }
 
     public static void CheckFirstLevelDetailView()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("LevelDetailView");
     }
 
     public static void CheckFirstMainView()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("MainView");
     }
 
     public static void CheckFirstVisitMainView()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("VisitMainView");
     }
 
     public static void CheckFirstTryView()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("TryView");
     }
 
     public static void CheckFirstCheckin()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("Checkin");
     }
 
     public static void CheckFirstGiftView()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("GiftView");
     }
 
     public static void CheckFirstClickLevel()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("ClickLevel");
     }
 
     public static void CheckFirstEndRaceGuide()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("EndRaceGuide");
     }
 
     public static void CheckFirstIntoEquipGuide()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("IntoEquipGuide");
     }
 
     public static void CheckFirstEndEquipGuide()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("EndEquipGuide");
     }
 
     public static void CheckFirstIntoCarGuide()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("IntoCarGuide");
     }
 
     public static void CheckFirstEndCarGuide()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("EndCarGuide");
     }
 
     public static void CheckFirstIntoLevelGuide()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("IntoLevelGuide");
     }
 
     public static void CheckFirstEndLevelGuide()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("EndLevelGuide");
     }
 
     public static void CheckFirstIntoMainGuide()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("IntoMainGuide");
     }
 
     public static void CheckFirstEndMainGuide()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("EndMainGuide");
     }
 
     public static void CheckFirstEndGuide()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("EndGuide");
     }
 
     public static void CheckFirstIntoRewardGuide()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("IntoRewardGuide");
     }
 
     public static void CheckFirstEndRewardGuide()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("EndRewardGuide");
     }
 
     public static void CheckFirstLaunch()
     {
-        throw new System.NotImplementedException();
+        CheckFirst("Launch");
     }
 }

@@ -5,6 +5,7 @@ public class VehicleInfo
     private string head;
     private CarInfo carInfo;
     private int? intelligent;
+    private PaintInfo paintInfo;
 
     public VehicleInfo(bool isHero, string name, string head, CarInfo carInfo, int? intelligent)
     {
@@ -15,8 +16,19 @@ public class VehicleInfo
         this.intelligent = intelligent;
     }
 
+    public CarInfo CarInfo
+    {
+        get { return carInfo; }
+    }
+
+    public PaintInfo PaintInfo
+    {
+        get { return paintInfo; }
+    }
+
+    // the paint the car races in: its current one, else the car's first
     public void UpdateCarPaint()
     {
-        throw new System.NotImplementedException();
+        paintInfo = carInfo.PaintCurrent ?? PaintInfoModel.GetPaintList(carInfo.Id)[0];
     }
 }

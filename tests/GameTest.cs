@@ -13,6 +13,7 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         Engine.Reset(prefs);
+        NetController.SERVER_PRE = "http://127.0.0.1:9/gamecenter/";  // a closed port: no test reaches the code's address
     }
 
     public virtual void Dispose()

@@ -1,5 +1,6 @@
 // Stand-in for the race simulation (driving, physics, traffic): how a race ended.
 public enum RaceFinishState
 {
+    Finished,
     FinishedForTimeOut
 }

@@ -1,26 +1,199 @@
 // Stand-in for the race simulation (driving, physics, traffic): the race manager that runs a level's cars and its HUD.
+// No physics: each car drives along the track from its performance values; events (crashes, traffic hits,
+// coins, magnets, n2o, dashes, refuels) come from a fixed seed, so a race always runs the same way.
+using System.Collections.Generic;
+using UnityEngine;
+
 public class RaceManager
 {
+    public const string SCENE_RACE = "Race";
+    public const float LAP_LENGTH = 3600f;
+    const int SEED = 20160801;
+
     public static RaceManager instance;
     public static LevelConfig levelConfig;
 
     public RaceUI_NGUI raceUI;
     public Checkpoints checkpoints;
-    public SoundController sound;
-    private RaceResource resource;
+    public SoundController sound = new SoundController();
+    public WMCar[] cars;
+    public bool running;
+    private RaceResource resource = new RaceResource();
+    private System.Random random = new System.Random(SEED);
 
     public RaceResource Resource
     {
         get { return resource; }
     }
 
+    // hero first, then the level's AI players
+    private RaceManager(VehicleInfo mainInfo, int playerCount)
+    {
+        cars = new WMCar[playerCount + 1];
+        cars[0] = new WMCar(mainInfo, 1f);
+        for (int i = 0; i < playerCount; i++)
+        {
+            cars[i + 1] = new WMCar(levelConfig.players[i], levelConfig.ratioAI);
+        }
+        resource.traffic = new TrafficManager(cars);
+        if (levelConfig.mode == RaceMode.MODE_TIMEATTACK)
+        {
+            checkpoints = new Checkpoints(levelConfig.timeLimitation / (levelConfig.laps * Checkpoints.COUNT_PER_LAP));
+        }
+    }
+
     public static void StartLevel(LevelConfig config, VehicleInfo mainInfo, int playerCount)
     {
-        throw new System.NotImplementedException();
+        levelConfig = config;
+        instance = new RaceManager(mainInfo, playerCount);
+        Application.LoadLevel(SCENE_RACE);
+    }
+
+    private bool IsLapRace
+    {
+        get { return levelConfig.mode == RaceMode.MODE_RACE || levelConfig.mode == RaceMode.MODE_TIMEATTACK; }
+    }
+
+    public void StartRace()
+    {
+        foreach (WMCar car in cars)
+        {
+            car.register.startTime = Time.time;
+        }
+        running = true;
+    }
+
+    // one frame of the race, called by the HUD before the mode's Update
+    public void Step(float deltaTime)
+    {
+        foreach (WMCar car in cars)
+        {
+            if (!car.register.finished && car.register.lifeCount > 0)
+            {
+                Drive(car, deltaTime);
+            }
+        }
+        UpdateRanks();
+        if (checkpoints != null)
+        {
+            checkpoints.LeftTime -= deltaTime;
+            if (checkpoints.LeftTime < 0f)
+            {
+                Finished(RaceFinishState.FinishedForTimeOut);
+                return;
+            }
+        }
+        RaceRegister hero = cars[0].register;
+        if (hero.finished || hero.lifeCount <= 0)
+        {
+            Finished(RaceFinishState.Finished);
+        }
+    }
+
+    private bool Happens(float perSecond, float deltaTime)
+    {
+        return random.NextDouble() < perSecond * deltaTime;
+    }
+
+    private void Drive(WMCar car, float deltaTime)
+    {
+        RaceRegister register = car.register;
+        float limit = car.boost > 0f ? car.maxSpeed * 1.3f : car.maxSpeed;
+        car.speed = Mathf.Min(limit, car.speed + car.accele * deltaTime);
+        if (Happens(0.03f * (1f - car.control), deltaTime))
+        {
+            car.speed *= 0.3f;
+            if (levelConfig.mode == RaceMode.MODE_SURVIVAL)
+            {
+                register.lifeCount--;
+            }
+        }
+        if (levelConfig.mode == RaceMode.MODE_SURVIVAL && Happens(0.015f, deltaTime))
+        {
+            register.lifeCount++;
+        }
+        if (Happens(0.05f * car.crash, deltaTime))
+        {
+            register.destoryCars++;
+            car.speed *= 0.8f;
+        }
+        if (levelConfig.coinQuantity > 1 && car.magnet <= 0f && Happens(0.02f, deltaTime))
+        {
+            register.countMagnetUse++;
+            car.magnet = 5f;
+        }
+        car.magnet -= deltaTime;
+        if (Happens((car.magnet > 0f ? 1f : 0.5f) * (levelConfig.coinQuantity - 1), deltaTime))
+        {
+            register.coins++;
+        }
+        if (car.boost <= 0f && Happens(0.1f, deltaTime))
+        {
+            register.countN2OUse++;
+            car.boost = 2f;
+        }
+        if (Happens(0.02f, deltaTime))
+        {
+            register.countDashUse++;
+            car.distance += 30f;
+        }
+        float step = car.speed * deltaTime;
+        if (car.boost > 0f)
+        {
+            car.boost -= deltaTime;
+            register.n2oDistance += step;
+        }
+        register.driftDistance += step * car.control * 0.3f;
+        car.distance += step;
+
+        int checkpoint = (int)(car.distance / (LAP_LENGTH / Checkpoints.COUNT_PER_LAP));
+        int last = levelConfig.laps * Checkpoints.COUNT_PER_LAP;
+        if (IsLapRace && checkpoint >= last)
+        {
+            register.UpdateTotalTime();
+            register.finished = true;
+        }
+        else if (checkpoint > car.checkpoint && car == cars[0] && checkpoints != null)
+        {
+            raceUI.raceMode.NextCheckPoint(checkpoint % Checkpoints.COUNT_PER_LAP == 0);
+        }
+        car.checkpoint = checkpoint;
+    }
+
+    // by distance; cars past the finish line by their time
+    private void UpdateRanks()
+    {
+        List<WMCar> order = new List<WMCar>(cars);
+        order.Sort((a, b) => IsLapRace && a.register.finished && b.register.finished
+            ? a.register.totalTime.CompareTo(b.register.totalTime) : b.distance.CompareTo(a.distance));
+        for (int i = 0; i < order.Count; i++)
+        {
+            order[i].register.rank = i + 1;
+        }
     }
 
     public void Finished(RaceFinishState state)
     {
-        throw new System.NotImplementedException();
+        if (!running)
+        {
+            return;
+        }
+        running = false;
+        RaceRegister[] registers = new RaceRegister[cars.Length];
+        foreach (WMCar car in cars)
+        {
+            car.register.UpdateTotalTime();
+            // time-limited modes are completed by lasting until the time is up
+            if (state == RaceFinishState.FinishedForTimeOut && !IsLapRace && car.register.lifeCount > 0)
+            {
+                car.register.finished = true;
+            }
+        }
+        UpdateRanks();
+        foreach (WMCar car in cars)
+        {
+            registers[car.register.rank - 1] = car.register;
+        }
+        ResultController.Create(registers);
     }
 }

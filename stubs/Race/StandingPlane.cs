@@ -1,13 +1,16 @@
 // Stand-in for the race simulation (driving, physics, traffic): the extra-life plane shown under a car in survival mode.
 public class StandingPlane
 {
+    public bool active;
+    public int standing;
+
     public void SetActive(bool b)
     {
-        throw new System.NotImplementedException();
+        active = b;
     }
 
     public void UpdateStanding(int n)
     {
-        throw new System.NotImplementedException();
+        standing = n;
     }
 }

@@ -1,0 +1,180 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The notice (J5) and the online battle (J30) on their screens, against the server stand-in on a free port.
+public class BattleTest : GameTest
+{
+    private readonly List<GameServer> servers = new List<GameServer>();
+
+    private void StartServer(params string[] args)
+    {
+        GameServer server = GameServer.Start(args);
+        servers.Add(server);
+        NetController.SERVER_PRE = server.Url;
+    }
+
+    private void StopServers()
+    {
+        servers.ForEach(server => server.Stop());
+    }
+
+    private static T Find<T>() where T : Object
+    {
+        return Object.FindObjectOfType<T>();
+    }
+
+    private static void Click(Component widget)
+    {
+        widget.GetComponent<UIEventListener>().Click();
+        Engine.Wait(0.5f);
+    }
+
+    // the main menu as the preload scene shows it (the build is past its deadline: Start opened the deadline dialog)
+    private static PrimaryController StartMenu()
+    {
+        Engine.LoadScene("PreloadScene");
+        Engine.Wait(1f);
+        return Find<PrimaryController>();
+    }
+
+    // the dialog opened last (over the deadline dialog)
+    private static DialogCommonView TopDialog(PrimaryController primary)
+    {
+        DialogCommonView[] dialogs = primary.GetComponentsInChildren<DialogCommonView>();
+        return dialogs[dialogs.Length - 1];
+    }
+
+    // the menu's online request as its Online button (behind the deadline) makes it
+    private static void Online(PrimaryController primary)
+    {
+        primary.gameObject.SendMessage("Online", null);
+        Assert.Equal(i18n.GetString(753), Find<DialogLoadingView>().content.text);
+        Engine.Wait(1f);
+    }
+
+    // the first battle level's detail, its car choice and the garage
+    private static void ChooseCar()
+    {
+        Click(Find<LevelView>().GetItemLevelWidget(0, 0));
+        Click(Find<LevelDetailView>().btnChoose);
+        Engine.Wait(0.5f);
+    }
+
+    // the garage's continue and the equip screen's start: the matching
+    private static BattleMatchingView StartMatching()
+    {
+        Click(Find<CarView>().btnMain);
+        Click(Find<CarEquipView>().btnStart);
+        return Find<BattleMatchingView>();
+    }
+
+    // the race past its mode intro, until the result shows
+    private static ResultView Race()
+    {
+        Engine.Wait(2.5f);
+        Click(Find<RaceUI_NGUI>().modeInfo.rootPanel.transform);
+        while (null == Find<ResultView>())
+        {
+            Engine.Wait(1f);
+        }
+        return Find<ResultView>();
+    }
+
+    public override void Dispose()
+    {
+        StopServers();
+        LevelInfoModel.SetSelected(null);
+        GameSettings.BattleInfo = null;
+        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));
+        base.Dispose();
+    }
+
+    [Fact]
+    public void PreloadGetsTheNoticeTheMenuShowsAndClosingItGoesOnToSignIn()
+    {
+        StartServer("--notice", "Hello");
+        PrimaryController primary = StartMenu();
+        Assert.Equal("Hello", GameSettings.NoticeContent);
+        Assert.True(primary.GetComponent<PrimaryView>().btnNotice.gameObject.activeSelf);
+
+        // the first start's notice, as Start opens it when the build is in time
+        primary.gameObject.SendMessage("Notice", null);
+        Engine.Step();
+        DialogCommonView notice = TopDialog(primary);
+        Assert.Equal("Hello", notice.content.text);
+        Assert.Equal(i18n.GetString(519), notice.title.text);
+        Click(notice.btnConfirm);
+        Assert.NotNull(Find<SignInView>());
+    }
+
+    [Fact]
+    public void OnlineBattleMatchesRacesTheServersOpponentsThenUploadsRanksAndRewards()
+    {
+        StartServer();
+        PlayerPrefs.SetInt("GuideStage", 8);
+        Online(StartMenu());
+        LevelView levels = Find<LevelView>();
+        Assert.Equal(SceneConstant.SCENE_LEVEL_BATTLE, SceneConstant.Current);
+        Assert.Same(BattleInfoModel.BattleInfo.raceList[0], levels.GetItemLevelWidget(0, 0).LevelInfo.RaceOfBattleInfo);
+
+        ChooseCar();
+        BattleMatchingView matching = StartMatching();
+        Assert.Equal(i18n.GetString(752), matching.labelStatus.text);
+        ItemPlayerWidget[] players = matching.itemPlayerList.GetComponentsInChildren<ItemPlayerWidget>();
+        Assert.Equal(6, players.Length);
+        Assert.All(players.Skip(1), player => Assert.NotEmpty(player.labelName.text));
+        Engine.Wait(2f);
+        Assert.Equal(RaceManager.SCENE_RACE, Application.loadedLevelName);
+        Assert.Equal(6, RaceManager.instance.cars.Length);
+
+        Race();
+        Engine.Wait(5f);
+        ResultUploadView upload = Find<ResultUploadView>();
+        Assert.Equal(string.Format(i18n.GetString(755), 1, 1), upload.labelStatus.text);
+        Assert.Equal(i18n.GetString(776), upload.labelRankName.text);
+        Assert.Equal(i18n.GetString(83) + "\n" + i18n.GetString(163), upload.labelGift.text);
+        Click(upload.btnGet);
+        Assert.Equal(100, GameSettings.CountDiamond);
+        Assert.False(upload);
+    }
+
+    [Fact]
+    public void BattleScreensTellWhenTheServerIsDownOrTheBattleNotOpen()
+    {
+        PlayerPrefs.SetInt("GuideStage", 8);
+        PrimaryController primary = StartMenu();
+        Online(primary);
+        Assert.Equal(i18n.GetString(750), TopDialog(primary).content.text);
+        Click(TopDialog(primary).btnConfirm);
+        StartServer("--battle", "closed");
+        Online(primary);
+        Assert.Equal(i18n.GetString(749), TopDialog(primary).content.text);
+        Click(TopDialog(primary).btnConfirm);
+
+        // the upload: the server goes down during the race
+        StartServer();
+        Online(primary);
+        ChooseCar();
+        StartMatching();
+        Engine.Wait(2f);
+        ResultView result = Race();
+        StopServers();
+        Engine.Wait(5f);
+        ResultUploadView upload = Find<ResultUploadView>();
+        Assert.Equal(i18n.GetString(750), upload.labelStatus.text);
+        Assert.False(upload.btnGet.gameObject.activeSelf);
+        Click(upload.btnClose);
+        Assert.False(upload);
+
+        // the matching of the retry: still down; its cancel goes back to the equip screen
+        Click(result.btnRetry);
+        Engine.Wait(1f);
+        BattleMatchingView matching = StartMatching();
+        Assert.Equal(i18n.GetString(750), matching.labelStatus.text);
+        Click(matching.btnCancel);
+        Assert.False(matching);
+        Assert.Equal(Vector3.zero, Find<CarEquipView>().transform.localPosition);
+    }
+}
