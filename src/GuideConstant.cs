@@ -65,10 +65,11 @@ public static class GuideConstant
         return StageEnum.simpleResultWin == Stage;
     }
 
-    // the first race's result ends the main guide (two); the reward guide's last step ends one
+    // the first race's result ends the main guide (two); one is ended by its own guide (the reward guide's last
+    // step, a skip), not by a later result
     public static void FinishGuideOne()
     {
-        if (Stage <= StageEnum.one)
+        if (StageEnum.two == Stage || (StageEnum.one == Stage && null != GameObject.FindGameObjectWithTag("ViewGuide")))
         {
             Stage = Stage + 1;
         }

@@ -77,7 +77,8 @@ public class ItemPlayerResultWidget : AbstractWidget
                 case 5:
                     return Mathf.RoundToInt(register.driftDistance);
                 default:
-                    return register.rank;
+                    // racing against the clock: finishing counts, then the time decides
+                    return register.finished ? 1 : 0;
             }
         }
     }

@@ -68,6 +68,20 @@ public class ResultView : AbstractView
         btnUpgrade.Enabled();
         btnSelectLevel.Enabled();
         btnRetry.Enabled();
+
+        // the first race (guide one): the guide to the award, or to the retry that the guide does itself
+        if (LevelInfoModel.GetSelected().IsGuideLevel && GuideConstant.NeedShowGuideOne() && null == GameObject.FindGameObjectWithTag("ViewGuide"))
+        {
+            if (btnGetAward.gameObject.activeSelf)
+            {
+                ResultWinGuide.Create(parentPan, mask.depth);
+            }
+            else
+            {
+                btnRetry.SetDelegate(null);
+                ResultLoseGuide.Create(parentPan, mask.depth);
+            }
+        }
     }
 
     public void Hide4Gift(GameObject button)

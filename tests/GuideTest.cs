@@ -10,9 +10,15 @@ public class GuideTest : GameTest
 
     public override void Dispose()
     {
-        System.Console.WriteLine("LOG: " + string.Join("\n", Engine.Log));
         Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));
         base.Dispose();
+    }
+
+    // the game started again: what it keeps is in the PlayerPrefs
+    private void Restart()
+    {
+        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));
+        Engine.Reset(prefs);
     }
 
     private static T Find<T>() where T : Object
@@ -83,8 +89,7 @@ public class GuideTest : GameTest
     [Fact]
     public void AssistantGuideThenSimpleMainGuideUpgradeTheAssistant()
     {
-        GuideConstant.FinishGuideTwo();
-        GuideConstant.FinishGuideOne();
+        PlayerPrefs.SetInt("GuideStage", 2);
         StartMenu();
         menu.ShowGuideMain4Assistant(SceneConstant.CommonController);
         MainGuide4Assistant guide = Find<MainGuide4Assistant>();
@@ -124,10 +129,7 @@ public class GuideTest : GameTest
         Assert.Null(Find<CarGuide>());
         Assert.NotNull(Find<CarEquipView>());
 
-        GuideConstant.FinishGuideTwo();
-        GuideConstant.FinishGuideOne();
-        GuideConstant.FinishGuideThree();
-        GuideConstant.FinishGuideSimpleMain();
+        PlayerPrefs.SetInt("GuideStage", 4);
         LevelView.entry = 1;
         SceneConstant.ShowCommonScene(SceneConstant.SCENE_LEVEL, SceneConstant.SCENE_PRIMARY);
         Engine.Wait(1f);
@@ -153,8 +155,8 @@ public class GuideTest : GameTest
         Assert.True(GuideConstant.NeedShowGuideSimpleResultWin());
     }
 
-    // a race of level 1 won at that rank, and its award once the result's animation is over
-    private static ResultAfterWinView Win(int rank)
+    // the result of a race of level 1 at that rank, once its animation is over
+    private static ResultView Result(int rank)
     {
         LevelInfoModel.SetSelected(LevelInfoData.datas[1]);
         RaceRegister[] registers = new RaceRegister[4];
@@ -165,26 +167,52 @@ public class GuideTest : GameTest
         }
         ResultView result = ResultController.Create(registers).GetComponent<ResultView>();
         Engine.Wait(2f);
-        Click(result.btnGetAward);
+        return result;
+    }
+
+    private static ResultAfterWinView Win(int rank)
+    {
+        Click(Result(rank).btnGetAward);
         Engine.Wait(2f);
         return Find<ResultAfterWinView>();
     }
 
-    [Fact]
-    public void RewardGuidesOpenTheTreasuresAndGoBackToTheMenu()
+    // a click on each treasure the guide shows (those of the medals open)
+    private static void OpenGuidedTreasures(ResultAfterWinView award)
     {
-        // the first result ends the main guide: the reward guide is due
-        ResultAfterWinView award = Win(1);
+        foreach (ItemGuideWidget item in award.panTreasure.GetComponentsInChildren<ItemGuideWidget>())
+        {
+            Click(item);
+        }
+    }
+
+    [Fact]
+    public void FirstRaceGuidesToTheRetryThenToTheAwardAndItsTreasures()
+    {
+        LevelInfo level = LevelInfoData.datas[0];
+        LevelInfoModel.SetSelected(level);
+        GameSettings.SetSkipModeIntroduce(RaceConfig.GetLevelConfig(level).mode, true);
+        RaceManager.StartLevel(RaceConfig.GetLevelConfig(level), new VehicleInfo(true, "", "", CarInfoModel.GetSelected(), null), level.PlayerArray.Length);
+        Engine.Wait(1f);
+        RaceManager.instance.Finished(RaceFinishState.FinishedForTimeOut);
+        Engine.Wait(2f);
+        Assert.Equal("title_lose", Find<ResultView>().imgTitle.spriteName);
+        ClickGuided(Find<ResultView>().btnRetry);
+        while (!Find<ResultView>())
+        {
+            Engine.Step();
+        }
+        Engine.Wait(2f);
+        ClickGuided(Find<ResultView>().btnGetAward);
+        Engine.Wait(2f);
+        ResultAfterWinView award = Find<ResultAfterWinView>();
         ResultRewardGuide guide = Find<ResultRewardGuide>();
         for (int i = 0; i < 4; i++)
         {
             Tap(guide);
         }
-        foreach (ItemResultAwardTreasureWidget treasure in award.TreasureNormalList)
-        {
-            ClickGuided(treasure);
-        }
-        Assert.True(award.TreasureNormalList[2].LabelItemGet.gameObject.activeSelf);
+        OpenGuidedTreasures(award);
+        Assert.True(award.IsTreasureAllOpened());
         Engine.Wait(2f);
         Tap(guide);
         Tap(guide);
@@ -196,9 +224,25 @@ public class GuideTest : GameTest
         Assert.True(GuideConstant.NeedShowGuideThree());
         Engine.Wait(1f);
         Assert.NotNull(Find<PrimaryView>());
+    }
+
+    [Fact]
+    public void AfterLoseAssistantAndSimpleRewardGuides()
+    {
+        // the tip of a lost race, without skip
+        Result(4);
+        AfterLoseView offers = Find<AfterLoseView>();
+        ResultAfterLoseGuide tip = Find<ResultAfterLoseGuide>();
+        Assert.False(offers.labelTip.gameObject.activeSelf);
+        Assert.False(tip.btnSkip.gameObject.activeSelf);
+        Tap(tip);
+        Assert.False(tip);
+        Assert.True(offers.labelTip.gameObject.activeSelf);
+        Restart();
 
         // the assistant guide's part: back to the menu once the treasures are open
-        award = Win(2);
+        PlayerPrefs.SetInt("GuideStage", 2);
+        ResultAfterWinView award = Win(2);
         Click(award.TreasureNormalList[0]);
         Click(award.TreasureNormalList[1]);
         Engine.Wait(2f);
@@ -206,16 +250,10 @@ public class GuideTest : GameTest
         Engine.Wait(1f);
         Assert.NotNull(Find<PrimaryView>());
 
-        GuideConstant.FinishGuideThree();
-        GuideConstant.FinishGuideSimpleMain();
-        GuideConstant.FinishGuideSimpleLevel();
-        GuideConstant.FinishGuideSimpleCar();
-        GuideConstant.FinishGuideSimpleCarEquip();
+        Restart();
+        PlayerPrefs.SetInt("GuideStage", 7);
         award = Win(1);
-        foreach (ItemResultAwardTreasureWidget treasure in award.TreasureNormalList)
-        {
-            ClickGuided(treasure);
-        }
+        OpenGuidedTreasures(award);
         Engine.Wait(2.5f);
         Assert.Null(GameObject.FindGameObjectWithTag("ViewGuide"));
         Assert.False(GuideConstant.NeedShowGuideSimpleResultWin());

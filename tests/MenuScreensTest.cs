@@ -142,6 +142,11 @@ public class MenuScreensTest : GameTest
         AboutView view = about.GetComponent<AboutView>();
         Assert.Equal(i18n.GetString(396), view.titleBar.labelTitle.text);
         Assert.Equal(i18n.GetString(401), view.labelContact.text);
+        for (int i = 0; i < 11; i++)
+        {
+            Click(view.btnTitle.transform);
+        }
+        Assert.Equal("wander", view.labelCopyright.text);
         Click(view.btnFeedback);
         Assert.Equal("feedback", PlatformSdk.Calls[PlatformSdk.Calls.Count - 1]);
         Click(view.labelHomepage);
@@ -243,10 +248,11 @@ public class MenuScreensTest : GameTest
         view = AssistantUpgradeController.Create(menu.Hide4Assistant, menu.titleBar).GetComponent<AssistantUpgradeView>();
         Engine.Step();
         cost = AssistantInfoModel.NextAssistantInfo().BuyInfo;
-        GameSettings.AddCountCoin((int)cost.Currency + 1);
+        GameSettings.AddCountDiamond((int)cost.Currency);
         Click(view.btnUpgrade);
         Engine.Wait(1f);
         Assert.Equal(AssistantInfoModel.MaxLevel, GameSettings.AssistantLevel);
+        Assert.Equal(0, GameSettings.CountDiamond);
         Assert.False(view.btnUpgrade);
         // the model upgrades its cached row of the table: put level 1's back for the other tests
         current.Upgrade(new AssistantInfo(0f, 0f, 0f, 0f, 0f));

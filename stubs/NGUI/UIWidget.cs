@@ -5,7 +5,7 @@ public class UIWidget : UIRect
 {
     public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
 
-    Color mColor = Color.white;
+    [SerializeField] Color mColor = Color.white;
 
     public int depth { get; set; }
     public int width { get; set; } = 100;

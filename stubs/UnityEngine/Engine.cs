@@ -32,7 +32,7 @@ namespace UnityEngine
             foreach (GameObject root in Roots.ToArray()) MarkDestroyed(root);
             Roots.Clear();
             behaviours.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear(); timedDoom.Clear();
-            Time.now = Time.real = 0; Time.delta = 0f; Time.scale = 1f; Time.frame = 0;
+            Time.now = Time.real = 0; Time.delta = 0f; Time.scale = 1f; // frameCount goes on, as in Unity
             Input.Clear();
             QuitRequested = false;
             OpenedUrls.Clear(); Log.Clear();

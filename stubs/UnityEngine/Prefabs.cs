@@ -30,7 +30,7 @@ namespace UnityEngine
 
     sealed class Description
     {
-        internal sealed class Entry { public List<string> Components = new List<string>(); public string Tag; public bool Inactive; public int Length = -1; }
+        internal sealed class Entry { public List<string> Components = new List<string>(); public string Tag; public bool Inactive; public int Length = -1; public string Color; }
 
         public readonly List<string> Components = new List<string>();
         public string Tag, Name, Prefab;
@@ -63,6 +63,7 @@ namespace UnityEngine
                         {
                             if (t.StartsWith("#")) e.Tag = t.Substring(1);
                             else if (t == "inactive") e.Inactive = true;
+                            else if (t.StartsWith("color=")) e.Color = t.Substring(6);
                             else if (t.StartsWith("[") && t.EndsWith("]")) e.Length = int.Parse(t.Substring(1, t.Length - 2));
                             else e.Components.Add(t);
                         }
@@ -178,7 +179,7 @@ namespace UnityEngine
             foreach (string path in d.Order)
             {
                 Description.Entry e = d.Paths[path];
-                if (e.Components.Count == 0 && e.Tag is null && !e.Inactive) continue;
+                if (e.Components.Count == 0 && e.Tag is null && !e.Inactive && e.Color is null) continue;
                 GameObject go = root;
                 string at = "";
                 foreach (string part in path.Split('.'))
@@ -186,6 +187,16 @@ namespace UnityEngine
                     at = at.Length == 0 ? part : at + "." + part;
                     go = ctx.Child(go, at, part);
                     ctx.FillObject(go, at, at.Split('.').Length);
+                }
+                if (e.Color is not null)
+                {
+                    int rgb = Convert.ToInt32(e.Color, 16);
+                    Color color = new Color((rgb >> 16 & 255) / 255f, (rgb >> 8 & 255) / 255f, (rgb & 255) / 255f);
+                    foreach (Component c in go.components)
+                    {
+                        PropertyInfo p = c.GetType().GetProperty("color");
+                        if (p is not null && p.CanWrite && p.PropertyType == typeof(Color)) p.SetValue(c, color);
+                    }
                 }
             }
             return root;
