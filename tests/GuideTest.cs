@@ -70,7 +70,10 @@ public class GuideTest : GameTest
         menu.ShowGuideMain4Feature(SceneConstant.CommonController);
         MainGuide guide = Find<MainGuide>();
         Assert.Equal(i18n.GetString(602), guide.assistantWidget.labelChat.text);
-        Tap(guide);
+        // a tap while she talks ends her message, the next goes on
+        Click(guide.mask);
+        Assert.Equal(i18n.GetString(628), guide.labelTip.text);
+        Click(guide.mask);
         Assert.Equal(i18n.GetString(603), guide.assistantWidget.labelChat.text);
         Tap(guide);
         // the daily reward button opens the sign-in (its handler is behind the expiry check)
@@ -89,7 +92,7 @@ public class GuideTest : GameTest
     [Fact]
     public void AssistantGuideThenSimpleMainGuideUpgradeTheAssistant()
     {
-        PlayerPrefs.SetInt("GuideStage", 2);
+        PlayerPrefs.SetInt("GuideStage", 2); // the assistant guide due
         StartMenu();
         menu.ShowGuideMain4Assistant(SceneConstant.CommonController);
         MainGuide4Assistant guide = Find<MainGuide4Assistant>();
@@ -120,7 +123,8 @@ public class GuideTest : GameTest
     [Fact]
     public void GarageGuidesThenLevelCarAndEquipGuidesLeadToTheRace()
     {
-        // the main guide's part in the garage
+        // the main guide's part in the garage (GuideConstant's stages, in the order the game meets them:
+        // 0 main, 1 reward, 2 assistant, 3 simple main, 4 simple level ... 7 simple result win, 8 done)
         LevelInfoModel.SetSelected(LevelInfoData.datas[1]);
         SceneConstant.ShowCommonScene(SceneConstant.SCENE_CAR, SceneConstant.SCENE_PRIMARY);
         Engine.Wait(1f);
@@ -240,7 +244,7 @@ public class GuideTest : GameTest
         Assert.True(offers.labelTip.gameObject.activeSelf);
         Restart();
 
-        // the assistant guide's part: back to the menu once the treasures are open
+        // the assistant guide's part (stage 2): back to the menu once the treasures are open
         PlayerPrefs.SetInt("GuideStage", 2);
         ResultAfterWinView award = Win(2);
         Click(award.TreasureNormalList[0]);
@@ -257,5 +261,34 @@ public class GuideTest : GameTest
         Engine.Wait(2.5f);
         Assert.Null(GameObject.FindGameObjectWithTag("ViewGuide"));
         Assert.False(GuideConstant.NeedShowGuideSimpleResultWin());
+    }
+
+    [Fact]
+    public void SkippedGuidesAreFinishedAndNotShownAgain()
+    {
+        StartMenu();
+        menu.ShowGuideMain4Feature(SceneConstant.CommonController);
+        MainGuide guide = Find<MainGuide>();
+        Tap(guide);
+        Tap(guide);
+        Engine.Wait(5f);
+        Assert.NotNull(menu.btnLoginAward.GetComponentInChildren<ItemGuideWidget>());
+        Click(guide.btnSkip);
+        Assert.False(guide);
+        Assert.Null(menu.btnLoginAward.GetComponentInChildren<ItemGuideWidget>());
+        Assert.True(menu.btnOffline.GetComponent<UIButton>().isEnabled);
+        Assert.True(GuideConstant.NeedShowGuideOne());
+
+        PlayerPrefs.SetInt("GuideStage", 2);
+        menu.ShowGuideMain4Assistant(SceneConstant.CommonController);
+        Click(Find<MainGuide4Assistant>().btnSkip);
+        menu.CheckNeedShowGuideSimpleMain(SceneConstant.CommonController);
+        Click(Find<SimpleMainGuide>().btnSkip);
+        Assert.True(GuideConstant.NeedShowGuideSimpleLevel());
+        menu.CheckNeedShowGuideSimpleMain(SceneConstant.CommonController);
+        Assert.Null(GameObject.FindGameObjectWithTag("ViewGuide"));
+
+        Restart();
+        Assert.True(GuideConstant.NeedShowGuideSimpleLevel());
     }
 }
