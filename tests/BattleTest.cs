@@ -20,25 +20,7 @@ public class BattleTest : GameTest
         servers.ForEach(server => server.Stop());
     }
 
-    private static T Find<T>() where T : Object
-    {
-        return Object.FindObjectOfType<T>();
-    }
-
-    private static void Click(Component widget)
-    {
-        widget.GetComponent<UIEventListener>().Click();
-        Engine.Wait(0.5f);
-    }
-
     // the main menu as the preload scene shows it (the build is past its deadline: Start opened the deadline dialog)
-    private static PrimaryController StartMenu()
-    {
-        Engine.LoadScene("PreloadScene");
-        Engine.Wait(1f);
-        return Find<PrimaryController>();
-    }
-
     // the dialog opened last (over the deadline dialog)
     private static DialogCommonView TopDialog(PrimaryController primary)
     {

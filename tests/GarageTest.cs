@@ -3,17 +3,6 @@ using Xunit;
 
 public class GarageTest : GameTest
 {
-    private static void Click(Component widget)
-    {
-        widget.GetComponent<UIEventListener>().Click();
-        Engine.Wait(0.5f);
-    }
-
-    private static T Find<T>() where T : Object
-    {
-        return Object.FindObjectOfType<T>();
-    }
-
     private static DialogCommonView Dialog
     {
         get { return Find<DialogCommonView>(); }

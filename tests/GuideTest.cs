@@ -21,17 +21,6 @@ public class GuideTest : GameTest
         Engine.Reset(prefs);
     }
 
-    private static T Find<T>() where T : Object
-    {
-        return Object.FindObjectOfType<T>();
-    }
-
-    private static void Click(Component widget)
-    {
-        widget.GetComponent<UIEventListener>().Click();
-        Engine.Wait(0.5f);
-    }
-
     private static void Tap(AbstractGuide guide)
     {
         Engine.Wait(5f);

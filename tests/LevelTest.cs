@@ -4,12 +4,6 @@ using Xunit;
 
 public class LevelTest : GameTest
 {
-    private static void Click(GameObject button)
-    {
-        button.GetComponent<UIEventListener>().Click();
-        Engine.Wait(0.5f);
-    }
-
     // the level select as SceneConstant shows it on the menu scene
     private static LevelView Open()
     {

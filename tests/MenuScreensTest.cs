@@ -21,12 +21,6 @@ public class MenuScreensTest : GameTest
         base.Dispose();
     }
 
-    private static void Click(Component widget)
-    {
-        widget.GetComponent<UIEventListener>().Click();
-        Engine.Wait(0.5f);
-    }
-
     private string LastToast()
     {
         ToastWidget[] toasts = primary.GetComponentsInChildren<ToastWidget>();

@@ -3,25 +3,7 @@ using Xunit;
 
 public class MenuTest : GameTest
 {
-    private static void Click(Component widget)
-    {
-        Click(widget.gameObject);
-    }
-
-    private static void Click(GameObject button)
-    {
-        button.GetComponent<UIEventListener>().Click();
-        Engine.Wait(0.5f);
-    }
-
     // the main menu, as the preload scene shows it
-    private static PrimaryController StartMenu()
-    {
-        Engine.LoadScene("PreloadScene");
-        Engine.Wait(1f);
-        return Object.FindObjectOfType<PrimaryController>();
-    }
-
     [Fact]
     public void StartReachesTheMainMenuWhoseDeadlineDialogQuits()
     {

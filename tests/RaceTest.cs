@@ -21,11 +21,6 @@ public class RaceTest : GameTest
         Engine.Step();
     }
 
-    private static void AssertNoException()
-    {
-        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));
-    }
-
     [Fact]
     public void CoinRaceRunsUnderTheHudUntilItsTimeIsUp()
     {

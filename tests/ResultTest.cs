@@ -9,17 +9,6 @@ public class ResultTest : GameTest
         PlayerPrefs.SetInt("GuideStage", 8);
     }
 
-    private static void Click(Component widget)
-    {
-        UIEventListener.Get(widget.gameObject).Click();
-        Engine.Wait(0.5f);
-    }
-
-    private static void AssertNoException()
-    {
-        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));
-    }
-
     // the end of a race of the level as the race hands it over: four registers by rank, the hero's at heroRank
     private static ResultView Finish(int levelId, int heroRank, bool finished = true, float time = 100f, int destoryCars = 0, int coins = 0)
     {

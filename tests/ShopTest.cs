@@ -4,20 +4,7 @@ using Xunit;
 
 public class ShopTest : GameTest
 {
-    private static void Click(Component widget)
-    {
-        widget.GetComponent<UIEventListener>().Click();
-        Engine.Wait(0.5f);
-    }
-
     // the main menu (behind its deadline dialog), the parent of the shop's views
-    private static PrimaryController StartMenu()
-    {
-        Engine.LoadScene("PreloadScene");
-        Engine.Wait(1f);
-        return Object.FindObjectOfType<PrimaryController>();
-    }
-
     // the dialog on top: its text, then its confirm clicked
     private static string Confirm()
     {
@@ -26,11 +13,6 @@ public class ShopTest : GameTest
         string content = dialog.content.text;
         Click(dialog.btnConfirm);
         return content;
-    }
-
-    private static void AssertNoException()
-    {
-        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));
     }
 
     [Fact]
