@@ -82,7 +82,8 @@ public static class Program
         UILabel label = go.GetComponent<UILabel>();
         text = null != label ? label.text : null;
         UIEventListener listener = go.GetComponent<UIEventListener>();
-        clickable = null != listener && null != listener.onClick;
+        UIButton button = go.GetComponent<UIButton>();
+        clickable = null != listener && null != listener.onClick && (null == button || button.isEnabled);
         return clickable || !string.IsNullOrEmpty(text);
     }
 
@@ -120,7 +121,7 @@ public static class Program
         }
     }
 
-    // NAME is an object's name or the end of its path (a/b/c); the first active clickable match wins.
+    // NAME is an object's name or the end of its path (a/b/c); the last (topmost) active clickable match wins.
     private static GameObject FindClickable(string name)
     {
         List<GameObject> found = new List<GameObject>();

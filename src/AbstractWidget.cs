@@ -21,28 +21,33 @@ public class AbstractWidget : MonoBehaviour
     }
 
     // a guide's step on this widget: its parts (all, or those named) above the guide's mask at depth, the arrow
-    // (direction 0: none) with the tip, and a click on it (the guide's ItemGuide) that then goes to del
+    // (direction 0: none) with the tip, and a click on it (the guide's ItemGuide) that goes to del
     public void ShowGuide(List<string> buttonList, int depth, int direction = 0, int? tipId = null, UIEventListener.VoidDelegate del = null, params Vector3[] offsets)
     {
         ItemGuideWidget.Create(this, buttonList, depth, direction, tipId, del, offsets);
     }
 
+    // the guide's ItemGuide goes and the parts go back under the mask
     public void HideGuide(List<string> buttonList, int depth)
     {
         foreach (ItemGuideWidget item in GetComponentsInChildren<ItemGuideWidget>(true))
         {
             if (item.Obj2Guide == gameObject)
             {
-                DelClick(item.gameObject);
+                item.gameObject.SetActive(false);
+                Destroy(item.gameObject);
             }
         }
     }
 
-    // the guide's click is done: its ItemGuide goes and the parts go back under the mask
+    // the widget's own click, for the guide that took it over
     public void DelClick(GameObject button)
     {
-        button.SetActive(false);
-        Destroy(button);
+        UIEventListener listener = GetComponent<UIEventListener>();
+        if (null != listener && null != listener.onClick)
+        {
+            listener.onClick(gameObject);
+        }
     }
 
     public void Remove()

@@ -30,8 +30,10 @@ public class CarShowWidget : AbstractWidget
         return carShow.ChangeView(CarShow.ViewEnum.normal);
     }
 
+    // the result's upgrade entry starts with the car hidden (CarController.Init)
     public bool ViewUpgrade(bool hasAnimation)
     {
+        Show();
         return carShow.ChangeView(CarShow.ViewEnum.upgrade);
     }
 }

@@ -14,10 +14,6 @@ public class EntityBattleInfo
     // each race onto the battle level of its mode
     public void Init()
     {
-        if (null == raceList)
-        {
-            raceList = new List<EntityRaceInfo>();
-        }
         foreach (EntityRaceInfo raceInfo in raceList)
         {
             LevelInfoModel.GetBattleLevel(raceInfo);

@@ -408,7 +408,7 @@ public static class GameSettings
 
     public static string HeroName
     {
-        get { return GetString(KEY_HERO_NAME, "Player"); }
+        get { return GetString(KEY_HERO_NAME, string.Empty); }
     }
 
     public static string HeroHead

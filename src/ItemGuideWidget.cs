@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 // what a guide shows on a widget (Obj2Guide): its parts raised above the guide's mask, the arrow with the tip, and
-// the click that goes to the widget's own and then to the guide
+// the click that goes to the guide (which does the widget's own by DelClick)
 public class ItemGuideWidget : AbstractWidget
 {
     public GameObject Obj2Guide;
@@ -40,18 +40,7 @@ public class ItemGuideWidget : AbstractWidget
             item.imgArrow.transform.localPosition = offsets[0];
             item.labelTip.transform.localPosition = offsets[1];
         }
-        if (null != del)
-        {
-            UIEventListener.Get(obj).onClick = delegate (GameObject button)
-            {
-                UIEventListener listener = item.Obj2Guide.GetComponent<UIEventListener>();
-                if (null != listener && null != listener.onClick)
-                {
-                    listener.onClick(item.Obj2Guide);
-                }
-                del(button);
-            };
-        }
+        UIEventListener.Get(obj).onClick = del;
     }
 
     private void OnDestroy()

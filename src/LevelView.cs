@@ -87,9 +87,10 @@ public class LevelView : AbstractView
         set { isChapterNewShow = value; }
     }
 
+    // the battle scene's one page (the new chapter alert may come up there too)
     public ItemChapterWidget GetItemChapterWidget(int index)
     {
-        return chapterList[index];
+        return chapterList[isBattle ? 0 : index];
     }
 
     public ItemLevelWidget GetItemLevelWidget(int page, int index)

@@ -1,7 +1,5 @@
 public class PlayerInfo
 {
-    private int levelId;
-    private int index;
     private int carId;
     private int nameId;
     private string imgHead;
@@ -17,8 +15,6 @@ public class PlayerInfo
     // an AI player of a level: its car with the player's own performance and paint (null: the paints of the car in turn)
     public PlayerInfo(int levelId, int index, int carId, int nameId, string imgHead, int intelligent, int maxSpeed, int accele, int control, int crash, int? paintId)
     {
-        this.levelId = levelId;
-        this.index = index;
         this.carId = carId;
         this.nameId = nameId;
         this.imgHead = imgHead;

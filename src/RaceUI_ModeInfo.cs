@@ -193,7 +193,7 @@ public class RaceUI_ModeInfo : MonoBehaviour
 			}
 
 			// Time Out.
-			if(currentTimeout < 0 && btnSkip.activeSelf)
+			if(currentTimeout <= 0 && btnSkip.activeSelf)
 				Skip();
 		}
 

@@ -69,8 +69,8 @@ public class ResultView : AbstractView
         btnSelectLevel.Enabled();
         btnRetry.Enabled();
 
-        // the first race (guide one): the guide to the award, or to the retry that the guide does itself
-        if (LevelInfoModel.GetSelected().IsGuideLevel && GuideConstant.NeedShowGuideOne() && null == GameObject.FindGameObjectWithTag("ViewGuide"))
+        // the first race (guide one): the guide to the award, or to the retry
+        if (LevelInfoModel.GetSelected().IsGuideLevel && GuideConstant.NeedShowGuideOne())
         {
             if (btnGetAward.gameObject.activeSelf)
             {
@@ -78,7 +78,6 @@ public class ResultView : AbstractView
             }
             else
             {
-                btnRetry.SetDelegate(null);
                 ResultLoseGuide.Create(parentPan, mask.depth);
             }
         }

@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class StoreController : AbstractController
 {
-    public override void Back(GameObject button)
-    {
-        Remove();
-    }
-
     public static void Create(AbstractController parent, int indexStore, CommonController commonController)
     {
         GameObject viewStore = (GameObject)Instantiate(Resources.Load("Prefab/View/ViewStore"));

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The notice (J5) and the online battle (J30) on their screens, against the server stand-in on a free port.
+// The notice (J5) and the online battle (J30), against the server stand-in started on a free loopback port.
 public class BattleTest : GameTest
 {
     private readonly List<GameServer> servers = new List<GameServer>();
@@ -20,7 +20,6 @@ public class BattleTest : GameTest
         servers.ForEach(server => server.Stop());
     }
 
-    // the main menu as the preload scene shows it (the build is past its deadline: Start opened the deadline dialog)
     // the dialog opened last (over the deadline dialog)
     private static DialogCommonView TopDialog(PrimaryController primary)
     {
@@ -158,5 +157,53 @@ public class BattleTest : GameTest
         Click(matching.btnCancel);
         Assert.False(matching);
         Assert.Equal(Vector3.zero, Find<CarEquipView>().transform.localPosition);
+    }
+
+    // the stand-in keeps the uploads: the best other players are the opponents, the rank and reward follow the score
+    [Fact]
+    public void ServerRanksAndRewardsFirstAndLastPlace()
+    {
+        StartServer();
+        PrimaryController primary = StartMenu();
+        NetController net = primary.GetComponent<NetController>();
+        net.RequestBattleInfo(primary, null, null);
+        Engine.Wait(0.5f);
+        LevelInfo level = LevelInfoModel.GetBattleLevel(BattleInfoModel.BattleInfo.raceList[0]);
+        LevelInfoModel.SetSelected(level);
+        // eleven players upload, the first one the lowest score
+        object answer = null;
+        for (int i = 0; i < 11; i++)
+        {
+            PlayerPrefs.SetInt("UserId", 0);
+            PlayerPrefs.SetString("HeroName", "P" + i);
+            net.RequestUploadResult(response => answer = response, null, 100 * i, 60);
+            Engine.Wait(0.5f);
+            Assert.Equal(i + 1, GameSettings.UserId);
+        }
+        net.RequestRaceInfo(null, null);
+        Engine.Wait(0.5f);
+        Assert.Equal(new[] { "P9", "P8", "P7", "P6", "P5" }, level.PlayerArray.Select(player => player.Name));
+
+        net.RequestRankInfo(response => answer = response, null, level.RaceOfBattleInfo);
+        Engine.Wait(0.5f);
+        Assert.Equal(1, ((ResponseRank)answer).rank);
+        Assert.Equal(11, ((ResponseRank)answer).total);
+        net.RequestRewardInfo(null, null);
+        Engine.Wait(0.5f);
+        Assert.Equal(100, GameSettings.CountDiamond);
+
+        PlayerPrefs.SetInt("UserId", 1);
+        net.RequestRankInfo(response => answer = response, null, level.RaceOfBattleInfo);
+        Engine.Wait(0.5f);
+        Assert.Equal(11, ((ResponseRank)answer).rank);
+        bool failed = false;
+        net.RequestRewardInfo(null, () => failed = true);
+        Engine.Wait(0.5f);
+        Assert.Equal(3000, GameSettings.CountCoin);
+        Assert.False(failed);
+        // one reward a result
+        net.RequestRewardInfo(null, () => failed = true);
+        Engine.Wait(0.5f);
+        Assert.True(failed);
     }
 }

@@ -40,6 +40,24 @@ public abstract class GameTest : IDisposable
         return Find<PrimaryController>();
     }
 
+    // the end of a race of the level as the race hands it over: four registers by rank, the hero's at heroRank
+    protected static ResultView Finish(int levelId, int heroRank, bool finished = true, float time = 100f, int destoryCars = 0, int coins = 0)
+    {
+        LevelInfoModel.SetSelected(LevelInfoData.datas[levelId]);
+        RaceRegister[] registers = new RaceRegister[4];
+        for (int i = 0; i < registers.Length; i++)
+        {
+            bool isHero = i + 1 == heroRank;
+            registers[i] = new RaceRegister { rank = i + 1, finished = !isHero || finished, totalTime = isHero ? time : 90f + i,
+                vehicle = new VehicleInfo(isHero, "", "", CarInfoModel.GetCarInfo(0), null) };
+        }
+        registers[heroRank - 1].destoryCars = destoryCars;
+        registers[heroRank - 1].coins = coins;
+        AbstractController result = ResultController.Create(registers);
+        Engine.Step();
+        return result.GetComponent<ResultView>();
+    }
+
     protected static void AssertNoException()
     {
         Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));

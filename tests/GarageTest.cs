@@ -26,12 +26,12 @@ public class GarageTest : GameTest
 
     public override void Dispose()
     {
-        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));
+        AssertNoException();
         base.Dispose();
     }
 
     [Fact]
-    public void BrowseCarsByClassAndNext()
+    public void BrowseCarsByClassAndAcrossTheClassEnds()
     {
         CarView view = Open(CarView.EntryEnum.garage);
         Assert.Equal(i18n.GetString(1001), view.labelCarName.text);
@@ -39,28 +39,18 @@ public class GarageTest : GameTest
         Assert.Equal(string.Format(i18n.GetString(279), mini.PerformanceScore, mini.PerformanceScoreFull), view.labelPerformanceScore.text);
         Assert.Equal(mini.MaxSpeed.ToString("F0"), view.progressMaxspeed.labelValue.text);
         Assert.Equal("2", view.progressCrash.labelValue.text);
-        Click(view.btnNext);
-        Assert.Equal(i18n.GetString(1002), view.labelCarName.text);
-        Click(view.panClassTab.transform.Find("tab1"));
-        Assert.Equal(3, CarInfoModel.GetSelected().Id);
-        Assert.Same(CarInfoModel.GetSelected(), SceneConstant.CommonController.carShowWidget.carShow.CarInfo);
-    }
-
-    [Fact]
-    public void PrevAndNextGoAcrossTheClassEnds()
-    {
-        CarView view = Open(CarView.EntryEnum.garage);
         Click(view.btnPrev);
         Assert.Equal(11, CarInfoModel.GetSelected().Id);
         Click(view.btnNext);
-        Assert.Equal(0, CarInfoModel.GetSelected().Id);
-        Click(view.panClassTab.transform.Find("tab0"));
-        for (int i = 0; i < 3; i++)
-        {
-            Click(view.btnNext);
-        }
+        Click(view.btnNext);
+        Assert.Equal(i18n.GetString(1002), view.labelCarName.text);
+        Click(view.btnNext);
+        Click(view.btnNext);
         Assert.Equal(3, CarInfoModel.GetSelected().Id);
         Assert.Equal(1, GameSettings.IndexCarClass);
+        Click(view.panClassTab.transform.Find("tab0"));
+        Assert.Equal(0, CarInfoModel.GetSelected().Id);
+        Assert.Same(CarInfoModel.GetSelected(), SceneConstant.CommonController.carShowWidget.carShow.CarInfo);
     }
 
     [Fact]

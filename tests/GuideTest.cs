@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // The guides, each where the game shows it, tapped through as a player would: the mask once the assistant's chat is
-// read, or what the guide shows on a widget (its ItemGuide, whose click is the widget's and then the guide's).
+// read, or what the guide shows on a widget (its ItemGuide, whose click is the guide's, that does the widget's own).
 public class GuideTest : GameTest
 {
     private PrimaryController primary;
@@ -10,14 +10,14 @@ public class GuideTest : GameTest
 
     public override void Dispose()
     {
-        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));
+        AssertNoException();
         base.Dispose();
     }
 
     // the game started again: what it keeps is in the PlayerPrefs
     private void Restart()
     {
-        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));
+        AssertNoException();
         Engine.Reset(prefs);
     }
 
@@ -34,11 +34,9 @@ public class GuideTest : GameTest
     }
 
     // the main menu behind its deadline dialog: its guides are shown by calling what Start calls
-    private void StartMenu()
+    private void ShowMenu()
     {
-        Engine.LoadScene("PreloadScene");
-        Engine.Wait(1f);
-        primary = Find<PrimaryController>();
+        primary = StartMenu();
         menu = primary.GetComponent<PrimaryView>();
     }
 
@@ -54,7 +52,7 @@ public class GuideTest : GameTest
     [Fact]
     public void MainGuideLeadsThroughTheDailyRewardToTheCareer()
     {
-        StartMenu();
+        ShowMenu();
         Assert.True(GuideConstant.NeedShowGuideTwo());
         menu.ShowGuideMain4Feature(SceneConstant.CommonController);
         MainGuide guide = Find<MainGuide>();
@@ -82,7 +80,7 @@ public class GuideTest : GameTest
     public void AssistantGuideThenSimpleMainGuideUpgradeTheAssistant()
     {
         PlayerPrefs.SetInt("GuideStage", 2); // the assistant guide due
-        StartMenu();
+        ShowMenu();
         menu.ShowGuideMain4Assistant(SceneConstant.CommonController);
         MainGuide4Assistant guide = Find<MainGuide4Assistant>();
         ClickGuided(menu.btnAssistant);
@@ -148,24 +146,12 @@ public class GuideTest : GameTest
         Assert.True(GuideConstant.NeedShowGuideSimpleResultWin());
     }
 
-    // the result of a race of level 1 at that rank, once its animation is over
-    private static ResultView Result(int rank)
-    {
-        LevelInfoModel.SetSelected(LevelInfoData.datas[1]);
-        RaceRegister[] registers = new RaceRegister[4];
-        for (int i = 0; i < registers.Length; i++)
-        {
-            registers[i] = new RaceRegister { rank = i + 1, finished = true, totalTime = 90f + i,
-                vehicle = new VehicleInfo(i + 1 == rank, "", "", CarInfoModel.GetCarInfo(0), null) };
-        }
-        ResultView result = ResultController.Create(registers).GetComponent<ResultView>();
-        Engine.Wait(2f);
-        return result;
-    }
-
+    // the award of a race of level 1 won at that rank
     private static ResultAfterWinView Win(int rank)
     {
-        Click(Result(rank).btnGetAward);
+        ResultView result = Finish(1, rank);
+        Engine.Wait(2f);
+        Click(result.btnGetAward);
         Engine.Wait(2f);
         return Find<ResultAfterWinView>();
     }
@@ -223,7 +209,8 @@ public class GuideTest : GameTest
     public void AfterLoseAssistantAndSimpleRewardGuides()
     {
         // the tip of a lost race, without skip
-        Result(4);
+        Finish(1, 4);
+        Engine.Wait(2f);
         AfterLoseView offers = Find<AfterLoseView>();
         ResultAfterLoseGuide tip = Find<ResultAfterLoseGuide>();
         Assert.False(offers.labelTip.gameObject.activeSelf);
@@ -255,7 +242,7 @@ public class GuideTest : GameTest
     [Fact]
     public void SkippedGuidesAreFinishedAndNotShownAgain()
     {
-        StartMenu();
+        ShowMenu();
         menu.ShowGuideMain4Feature(SceneConstant.CommonController);
         MainGuide guide = Find<MainGuide>();
         Tap(guide);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -21,7 +22,7 @@ public class LevelTest : GameTest
 
     public override void Dispose()
     {
-        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));
+        AssertNoException();
         base.Dispose();
     }
 
@@ -120,5 +121,14 @@ public class LevelTest : GameTest
         Engine.Wait(1f);
         Swipe(600f, 300f);
         Assert.Equal(2, GameSettings.IndexLevelPage);
+
+        // on the battle scene's one page
+        GameSettings.BattleInfo = new EntityBattleInfo { raceList = new List<EntityRaceInfo> { new EntityRaceInfo { matchType = 1 } } };
+        SceneConstant.ShowCommonScene(SceneConstant.SCENE_LEVEL_BATTLE, SceneConstant.SCENE_PRIMARY);
+        Engine.Wait(1f);
+        GameSettings.ChapterNew = "187";
+        Engine.Wait(0.5f);
+        Click(Object.FindObjectOfType<DialogCommonView>().btnConfirm.gameObject);
+        GameSettings.BattleInfo = null;
     }
 }

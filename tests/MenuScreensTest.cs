@@ -10,14 +10,12 @@ public class MenuScreensTest : GameTest
 
     public MenuScreensTest()
     {
-        Engine.LoadScene("PreloadScene");
-        Engine.Wait(1f);
-        primary = Object.FindObjectOfType<PrimaryController>();
+        primary = StartMenu();
     }
 
     public override void Dispose()
     {
-        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));
+        AssertNoException();
         base.Dispose();
     }
 

@@ -10,22 +10,22 @@ public class MenuTest : GameTest
         PlayerPrefs.SetInt("sound_switch", 0);
         Engine.LoadScene("Welcome");
         Engine.Step();
-        Assert.False(Object.FindObjectOfType<Welcome>().sound.enabled);
+        Assert.False(Find<Welcome>().sound.enabled);
         Engine.Wait(4f);
         Assert.Equal("CommonScene", Application.loadedLevelName);
-        PrimaryView view = Object.FindObjectOfType<PrimaryView>();
+        PrimaryView view = Find<PrimaryView>();
         Assert.Equal(i18n.GetString(371), view.btnLicenseExam.label.text);
         Assert.Equal(i18n.GetString(388), view.btnOffline.labelSuperscript.text);
-        DialogCommonView dialog = Object.FindObjectOfType<DialogCommonView>();
+        DialogCommonView dialog = Find<DialogCommonView>();
         Assert.Equal(i18n.GetString(557), dialog.content.text);
         Assert.False(Engine.QuitRequested);
         Click(dialog.btnCancel);
         Assert.True(Engine.QuitRequested);
-        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));
+        AssertNoException();
 
         Engine.Reset(prefs);
         StartMenu();
-        Click(Object.FindObjectOfType<DialogCommonView>().btnConfirm);
+        Click(Find<DialogCommonView>().btnConfirm);
         Assert.True(Engine.QuitRequested);
     }
 
@@ -40,7 +40,7 @@ public class MenuTest : GameTest
         Engine.Wait(0.5f);
         Assert.True(cancelled);
         Assert.False(top);
-        Assert.NotNull(Object.FindObjectOfType<DialogCommonView>());
+        Assert.NotNull(Find<DialogCommonView>());
         Assert.False(Engine.QuitRequested);
 
         primary.Back(null);
@@ -120,12 +120,12 @@ public class MenuTest : GameTest
         PrimaryController primary = StartMenu();
         SceneConstant.ReplaceScene(primary, 0, 20);
         Engine.Wait(1f);
-        SceneConstant.ReplaceScene(Object.FindObjectOfType<CarController>(), 0, 20);
+        SceneConstant.ReplaceScene(Find<CarController>(), 0, 20);
         Engine.Wait(1f);
         Engine.PressKey(KeyCode.Escape);
         Engine.Wait(1f);
-        Assert.Null(Object.FindObjectOfType<CarController>());
-        Assert.NotNull(Object.FindObjectOfType<PrimaryController>());
-        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));
+        Assert.Null(Find<CarController>());
+        Assert.NotNull(Find<PrimaryController>());
+        AssertNoException();
     }
 }

@@ -4,21 +4,18 @@ using Xunit;
 
 public class RaceTest : GameTest
 {
-    // the race of a level as the equip screen's start begins it (CarController.StartGameInvoke)
+    // the race of a level as the equip screen's start begins it (CarController.StartGameInvoke), the hero equipped
     private static RaceUI_NGUI StartLevel(int levelId)
     {
+        GameSettings.AddCountN2O(99);
+        GameSettings.AddCountDash(99);
+        GameSettings.AddCountMagnet(99);
         LevelInfoModel.SetSelected(LevelInfoData.datas[levelId]);
         LevelInfo levelInfo = LevelInfoModel.GetSelected();
         VehicleInfo mainInfo = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, CarInfoModel.GetSelected(), null);
         RaceManager.StartLevel(RaceConfig.GetLevelConfig(levelInfo), mainInfo, levelInfo.PlayerArray.Length);
         Engine.Step(2);
         return Object.FindObjectOfType<RaceUI_NGUI>();
-    }
-
-    private static void Click(GameObject button)
-    {
-        button.GetComponent<UIEventListener>().Click();
-        Engine.Step();
     }
 
     [Fact]
@@ -52,6 +49,7 @@ public class RaceTest : GameTest
         Assert.Equal(90f, hero.totalTime, 1);
         Assert.True(hero.finished);
         Assert.Equal(79, hero.coins);
+        Assert.Equal(99 - hero.countN2OUse, GameSettings.CountN2O);
         Assert.Equal(new[] { 1, 2, 3, 4 }, race.cars.Select(car => car.register.rank).OrderBy(rank => rank));
         Assert.NotNull(Object.FindObjectOfType<ResultController>());
         AssertNoException();

@@ -9,24 +9,6 @@ public class ResultTest : GameTest
         PlayerPrefs.SetInt("GuideStage", 8);
     }
 
-    // the end of a race of the level as the race hands it over: four registers by rank, the hero's at heroRank
-    private static ResultView Finish(int levelId, int heroRank, bool finished = true, float time = 100f, int destoryCars = 0, int coins = 0)
-    {
-        LevelInfoModel.SetSelected(LevelInfoData.datas[levelId]);
-        RaceRegister[] registers = new RaceRegister[4];
-        for (int i = 0; i < registers.Length; i++)
-        {
-            bool isHero = i + 1 == heroRank;
-            registers[i] = new RaceRegister { rank = i + 1, finished = !isHero || finished, totalTime = isHero ? time : 90f + i,
-                vehicle = new VehicleInfo(isHero, "", "", CarInfoModel.GetCarInfo(0), null) };
-        }
-        registers[heroRank - 1].destoryCars = destoryCars;
-        registers[heroRank - 1].coins = coins;
-        AbstractController result = ResultController.Create(registers);
-        Engine.Step();
-        return result.GetComponent<ResultView>();
-    }
-
     private static void Close(ResultView view)
     {
         view.GetComponent<ResultController>().Remove();
@@ -144,8 +126,10 @@ public class ResultTest : GameTest
         Assert.Equal(i18n.GetString(332), view.labelDesc.text);
         Assert.Equal(0, GameSettings.GetLevelMedal(3));
         Close(view);
+        // each case from no medal (the best is kept)
         foreach ((float time, int medals) in new[] { (90.01f, 0), (90f, 1), (80.01f, 1), (80f, 2), (70.01f, 2), (70f, 3) })
         {
+            PlayerPrefs.SetInt("LevelMedal_3", 0);
             Close(Finish(3, 1, time: time));
             Assert.Equal(medals, GameSettings.GetLevelMedal(3));
         }
@@ -153,6 +137,7 @@ public class ResultTest : GameTest
         // level 5: takedowns, gold 10, silver 6, copper 2
         foreach ((int cars, int medals) in new[] { (1, 0), (2, 1), (5, 1), (6, 2), (9, 2) })
         {
+            PlayerPrefs.SetInt("LevelMedal_5", 0);
             Close(Finish(5, 1, destoryCars: cars));
             Assert.Equal(medals, GameSettings.GetLevelMedal(5));
         }
@@ -182,10 +167,11 @@ public class ResultTest : GameTest
         Assert.Equal(string.Format(i18n.GetString(323), "01:40.00"), view.labelRecord.text);
         Assert.Equal(1, GameSettings.GetLevelFirstPass(1));
         Assert.Single(UMengSdk.Events, e => e.StartsWith("FirstPass:"));
-        Assert.Equal(3, GameSettings.GetLevelMedal(1));
         Close(view);
 
+        // silver after gold: the gold is kept
         view = Finish(1, 2, time: 95f);
+        Assert.Equal(3, GameSettings.GetLevelMedal(1));
         Assert.True(view.labelNewRecord.gameObject.activeSelf);
         Assert.Equal(95f, GameSettings.GetLevelRecord(1));
         Assert.Equal(3, GameSettings.GetLevelPlayCount(1));

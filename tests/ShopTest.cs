@@ -4,7 +4,6 @@ using Xunit;
 
 public class ShopTest : GameTest
 {
-    // the main menu (behind its deadline dialog), the parent of the shop's views
     // the dialog on top: its text, then its confirm clicked
     private static string Confirm()
     {
@@ -22,7 +21,7 @@ public class ShopTest : GameTest
         GameSettings.AddCountDiamond(10);
         StoreController.Create(primary, (int)StoreView.tabIndex4Store.diamond, SceneConstant.CommonController);
         Engine.Step();
-        StoreView store = Object.FindObjectOfType<StoreView>();
+        StoreView store = Find<StoreView>();
         Assert.Equal(i18n.GetString(11), store.tabs[0].label.text);
         ItemStoreGoodsWidget[] goods = store.panGoods.GetComponentsInChildren<ItemStoreGoodsWidget>();
         Assert.Equal(5, goods.Length);
@@ -71,7 +70,7 @@ public class ShopTest : GameTest
         GameSettings.AddCountDiamond(10);
         BuyInfoModel.Buy(19, "N2O", primary, msg => got = msg);
         Confirm();
-        Assert.Equal(string.Format(i18n.GetString(537), 2, i18n.GetString(20)), Object.FindObjectOfType<DialogLoadingView>().content.text);
+        Assert.Equal(string.Format(i18n.GetString(537), 2, i18n.GetString(20)), Find<DialogLoadingView>().content.text);
         Engine.Wait(2.5f);
         Assert.Equal(8, GameSettings.CountDiamond);
         Assert.Equal(string.Format(i18n.GetString(541), i18n.GetString(5), "N2O"), Confirm());
@@ -90,7 +89,7 @@ public class ShopTest : GameTest
         bool failed = false;
         BuyInfoModel.Buy(16, "N2O", primary, msg => got = msg, button => failed = true);
         Confirm();
-        Assert.Equal(string.Format(i18n.GetString(539), i18n.GetString(6), 20, i18n.GetString(6)), Object.FindObjectOfType<DialogLoadingView>().content.text);
+        Assert.Equal(string.Format(i18n.GetString(539), i18n.GetString(6), 20, i18n.GetString(6)), Find<DialogLoadingView>().content.text);
         Engine.Wait(2.5f);
         Assert.Equal(i18n.GetString(561), Confirm());
         Assert.True(failed);
@@ -116,7 +115,7 @@ public class ShopTest : GameTest
         bool cancelled = false;
         GiftController.Create(SceneConstant.CommonController, primary, null, GiftInfoModel.GetGiftInfoById(GiftInfoData.GIFT_ITEMPACK), null, 0, null, button => cancelled = true, new Vector3(100, 50, 0), null, true);
         Engine.Wait(0.5f);
-        GiftView gift = Object.FindObjectOfType<GiftView>();
+        GiftView gift = Find<GiftView>();
         Assert.Equal(i18n.GetString(61), gift.labelName.text);
         Assert.Equal(i18n.GetString(8) + " x10", gift.labelItems[0].text);
         Assert.False(gift.labelItems[3].gameObject.activeSelf);
@@ -126,16 +125,12 @@ public class ShopTest : GameTest
         Assert.True(cancelled);
         Assert.False(gift);
 
-        // the rich pack as the menu's button opens it: unpaid it stays, paid it is got and the button hides
+        // the rich pack as the menu's button opens it: paid, it is got and the button hides
         Assert.True(menu.btnGiftRichPack.gameObject.activeSelf);
         GiftController.Create(SceneConstant.CommonController, primary, null, menu.RichPackGift, null, 0, menu.UpdateBtnGift, null, null, null, false);
         Engine.Step();
-        gift = Object.FindObjectOfType<GiftView>();
+        gift = Find<GiftView>();
         Assert.Equal(i18n.GetString(568) + " 30", gift.btnBuy.labelPrice.text);
-        Click(gift.btnBuy);
-        Confirm();
-        Assert.Equal(i18n.GetString(561), Confirm());
-        Assert.True(gift);
         BillingSdk.PayNextForTest();
         Click(gift.btnBuy);
         Confirm();

@@ -6,7 +6,7 @@ public class BetterList<T>
     public T[] buffer = new T[0];
     public int size = 0;
 
-    public T this[int i] { get { return buffer[i]; } set { buffer[i] = value; } }
+    public T this[int i] { get { return buffer[i]; } }
 
     public IEnumerator<T> GetEnumerator()
     {
@@ -24,22 +24,5 @@ public class BetterList<T>
         return System.Array.IndexOf(buffer, item, 0, size) >= 0;
     }
 
-    public bool Remove(T item)
-    {
-        int i = System.Array.IndexOf(buffer, item, 0, size);
-        if (i < 0) return false;
-        --size;
-        System.Array.Copy(buffer, i + 1, buffer, i, size - i);
-        buffer[size] = default(T);
-        return true;
-    }
-
     public void Clear() { size = 0; }
-
-    public T[] ToArray()
-    {
-        T[] array = new T[size];
-        System.Array.Copy(buffer, array, size);
-        return array;
-    }
 }

@@ -47,11 +47,6 @@ public static class NGUITools
         return sprite;
     }
 
-    public static void SetActive(GameObject go, bool state)
-    {
-        if (go) go.SetActive(state);
-    }
-
     public static void Destroy(Object obj)
     {
         if (!obj) return;

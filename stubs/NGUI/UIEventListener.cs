@@ -1,15 +1,11 @@
-// Stand-in for the NGUI plug-in: UIEventListener, the per-object click/press/drag delegates.
+// Stand-in for the NGUI plug-in: UIEventListener, the per-object click delegate.
 using UnityEngine;
 
 public class UIEventListener : MonoBehaviour
 {
     public delegate void VoidDelegate(GameObject go);
-    public delegate void BoolDelegate(GameObject go, bool state);
-    public delegate void VectorDelegate(GameObject go, Vector2 delta);
 
     public VoidDelegate onClick;
-    public BoolDelegate onPress;
-    public VectorDelegate onDrag;
 
     // A click as NGUI delivers it: none reaches an inactive object or a disabled button.
     public void Click()

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class UIWidget : UIRect
 {
-    public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
+    public enum Pivot { Left = 3, Center }
 
     [SerializeField] Color mColor = Color.white;
 
@@ -13,6 +13,4 @@ public class UIWidget : UIRect
     public Pivot pivot { get; set; } = Pivot.Center;
     public Color color { get { return mColor; } set { mColor = value; } }
     public override float alpha { get { return mColor.a; } set { mColor = new Color(mColor.r, mColor.g, mColor.b, value); } }
-
-    public virtual void MakePixelPerfect() { }
 }

@@ -117,7 +117,7 @@ public class RaceManager
             register.destoryCars++;
             car.speed *= 0.8f;
         }
-        if (levelConfig.coinQuantity > 1 && car.magnet <= 0f && Happens(0.02f, deltaTime))
+        if (levelConfig.coinQuantity > 1 && car.magnet <= 0f && Happens(0.02f, deltaTime) && UseItem(car, GameSettings.CountMagnet, GameSettings.AddCountMagnet))
         {
             register.countMagnetUse++;
             car.magnet = 5f;
@@ -127,12 +127,12 @@ public class RaceManager
         {
             register.coins++;
         }
-        if (car.boost <= 0f && Happens(0.1f, deltaTime))
+        if (car.boost <= 0f && Happens(0.1f, deltaTime) && UseItem(car, GameSettings.CountN2O, GameSettings.AddCountN2O))
         {
             register.countN2OUse++;
             car.boost = 2f;
         }
-        if (Happens(0.02f, deltaTime))
+        if (Happens(0.02f, deltaTime) && UseItem(car, GameSettings.CountDash, GameSettings.AddCountDash))
         {
             register.countDashUse++;
             car.distance += 30f;
@@ -158,6 +158,21 @@ public class RaceManager
             raceUI.raceMode.NextCheckPoint(checkpoint % Checkpoints.COUNT_PER_LAP == 0);
         }
         car.checkpoint = checkpoint;
+    }
+
+    // the hero spends the items of the equip screen (GameSettings), the AI players have their own
+    private bool UseItem(WMCar car, int count, System.Action<int> add)
+    {
+        if (car != cars[0])
+        {
+            return true;
+        }
+        if (count <= 0)
+        {
+            return false;
+        }
+        add(-1);
+        return true;
     }
 
     // by distance; cars past the finish line by their time

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (UnityEngine), headless: Component, Behaviour and MonoBehaviour (Invoke, coroutines).
-using System;
 using System.Collections;
 
 namespace UnityEngine
@@ -10,13 +9,8 @@ namespace UnityEngine
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go?.transform; } }
         public override string name { get { return go is null ? base.name : go.name; } set { if (go is null) base.name = value; else go.name = value; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
-        public bool CompareTag(string t) { return go.CompareTag(t); }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return go.GetComponent(type); }
-        public T[] GetComponents<T>() { return go.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(false); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return go.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
     }
@@ -29,7 +23,12 @@ namespace UnityEngine
             get { return on; }
             set { if (on == value) return; on = value; Engine.EnabledChanged(this); }
         }
-        public bool isActiveAndEnabled { get { return on && go is not null && go.activeInHierarchy; } }
+    }
+
+    public sealed class WaitForSeconds
+    {
+        internal readonly float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
     public class MonoBehaviour : Behaviour
@@ -39,8 +38,6 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1f); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
         public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
-        public bool IsInvoking() { return Engine.IsInvoking(this, null); }
-        public void CancelInvoke() { Engine.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
 
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -53,14 +50,5 @@ namespace UnityEngine
             }
             return Engine.StartCoroutine(this, routine);
         }
-        public void StopAllCoroutines() { Engine.StopCoroutines(this); }
-    }
-
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal readonly float seconds;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 }

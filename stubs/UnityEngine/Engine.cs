@@ -12,7 +12,7 @@ namespace UnityEngine
         public const float FrameSeconds = 1f / 30f;
         internal const int Seed = 20160801;
 
-        public static string ResourcesPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
+        internal static readonly string ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
         public static List<GameObject> Roots { get; } = new List<GameObject>();
         public static bool QuitRequested { get; internal set; }
         public static List<string> OpenedUrls { get; } = new List<string>();
@@ -32,7 +32,7 @@ namespace UnityEngine
             foreach (GameObject root in Roots.ToArray()) MarkDestroyed(root);
             Roots.Clear();
             behaviours.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear(); timedDoom.Clear();
-            Time.now = Time.real = 0; Time.delta = 0f; Time.scale = 1f; // frameCount goes on, as in Unity
+            Time.now = Time.real = 0; Time.delta = 0f; // frameCount goes on, as in Unity
             Input.Clear();
             QuitRequested = false;
             OpenedUrls.Clear(); Log.Clear();
@@ -54,8 +54,9 @@ namespace UnityEngine
 
         public static void PressKey(KeyCode key) { Input.pendingKeys.Enqueue(key); }
         public static void SetMouse(Vector3 position, bool down) { Input.pendingMouse.Enqueue((position, down)); }
-        public static void SetTouches(params Touch[] touches) { Input.pendingTouches.Enqueue((Touch[])(touches ?? new Touch[0]).Clone()); }
+        public static void SetTouches(params Touch[] touches) { Input.pendingTouches.Enqueue((Touch[])touches.Clone()); }
 
+        // the phone app going to the background and back: OnApplicationPause(bool)
         public static void Pause(bool paused)
         {
             foreach (MonoBehaviour b in behaviours.ToArray())
@@ -75,7 +76,7 @@ namespace UnityEngine
         static void Frame()
         {
             Time.frame++;
-            Time.delta = FrameSeconds * Time.scale;
+            Time.delta = FrameSeconds;
             Time.now += Time.delta;
             Time.real += FrameSeconds;
             Input.NextFrame();
@@ -86,7 +87,7 @@ namespace UnityEngine
                 b.started = true;
                 if (Send(b, "Start") is IEnumerator routine) b.StartCoroutine(routine);
             }
-            if (Time.scale > 0f) foreach (MonoBehaviour b in snap) if (Ready(b)) Send(b, "FixedUpdate");
+            foreach (MonoBehaviour b in snap) if (Ready(b)) Send(b, "FixedUpdate");
             foreach (MonoBehaviour b in snap) if (Ready(b)) Send(b, "Update");
             foreach (Coroutine c in coroutines.ToArray())
             {
@@ -126,7 +127,7 @@ namespace UnityEngine
         {
             string file = Path.Combine(ResourcesPath, "Scenes", name + ".scene");
             List<Description> blocks = Description.Parse(File.ReadAllText(file));
-            foreach (GameObject root in Roots.ToArray()) if (!root.keepOnLoad) DestroyNow(root);
+            foreach (GameObject root in Roots.ToArray()) DestroyNow(root);
             Application.loadedLevelName = name;
             List<GameObject> made = new List<GameObject>();
             foreach (Description d in blocks)
@@ -327,11 +328,11 @@ namespace UnityEngine
         }
         internal static bool IsInvoking(MonoBehaviour b, string method)
         {
-            return invokes.Exists(i => i.target == (object)b && (method is null || i.method == method));
+            return invokes.Exists(i => i.target == (object)b && i.method == method);
         }
         internal static void CancelInvoke(MonoBehaviour b, string method)
         {
-            invokes.RemoveAll(i => i.target == (object)b && (method is null || i.method == method));
+            invokes.RemoveAll(i => i.target == (object)b && i.method == method);
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
@@ -347,7 +348,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal readonly MonoBehaviour owner;
         internal bool done;

@@ -7,7 +7,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool activeFlag = true, inScene, keepOnLoad, dying;
+        internal bool activeFlag = true, inScene, dying;
         string tagName = "Untagged";
         readonly Transform tr;
 
@@ -23,9 +23,7 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return tr; } }
-        public GameObject gameObject { get { return this; } }
         public string tag { get { return tagName; } set { tagName = string.IsNullOrEmpty(value) ? "Untagged" : value; } }
-        public bool CompareTag(string t) { return tagName == t; }
         public bool activeSelf { get { return activeFlag; } }
         public bool activeInHierarchy { get { return inScene && !destroyed && ActiveChain; } }
         internal bool ActiveChain { get { return activeFlag && (tr.parentT is null || tr.parentT.go.ActiveChain); } }
@@ -52,7 +50,6 @@ namespace UnityEngine
             foreach (Component c in components) if (c is T t) list.Add(t);
             return list.ToArray();
         }
-        public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive)
         {
             T[] all = GetComponentsInChildren<T>(includeInactive);

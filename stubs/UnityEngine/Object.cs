@@ -1,19 +1,14 @@
 // Stand-in for the Unity engine (UnityEngine), headless: Object, the base of everything the engine owns.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public class Object
     {
-        static int nextId;
-        readonly int id = ++nextId;
         string objName = "";
         internal bool destroyed;
 
         public virtual string name { get { return objName; } set { objName = value ?? ""; } }
-        public int GetInstanceID() { return id; }
-        public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
         internal static bool Alive(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
         public static implicit operator bool(Object exists) { return Alive(exists); }
@@ -32,11 +27,6 @@ namespace UnityEngine
             else Engine.DestroyAfter(obj, t);
         }
         public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
-        public static void DontDestroyOnLoad(Object target)
-        {
-            GameObject go = target as GameObject ?? (target is Component c ? c.gameObject : null);
-            if (Alive(go)) go.transform.root.gameObject.keepOnLoad = true;
-        }
 
         public static Object Instantiate(Object original) { return Cloner.Instantiate(original); }
         public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Instantiate(original); }

@@ -31,7 +31,6 @@ namespace UnityEngine
 
         public static void Save()
         {
-            if (file is null) Open(null);
             Store s = new Store();
             foreach (var kv in values)
             {
@@ -51,17 +50,11 @@ namespace UnityEngine
         }
         static void Set(string key, object value) { if (file is null) Open(null); values[key] = value; Save(); }
 
-        public static int GetInt(string key) { return Get(key, 0); }
         public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static float GetFloat(string key) { return Get(key, 0f); }
         public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
         public static void SetFloat(string key, float value) { Set(key, value); }
-        public static string GetString(string key) { return Get(key, ""); }
         public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
-        public static bool HasKey(string key) { if (file is null) Open(null); return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { if (values.Remove(key)) Save(); }
-        public static void DeleteAll() { values.Clear(); Save(); }
     }
 }

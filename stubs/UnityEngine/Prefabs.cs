@@ -24,8 +24,6 @@ namespace UnityEngine
             cache[path] = asset;
             return asset;
         }
-
-        public static T Load<T>(string path) where T : Object { return Load(path) as T; }
     }
 
     sealed class Description

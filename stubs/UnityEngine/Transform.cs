@@ -15,13 +15,6 @@ namespace UnityEngine
         public Vector3 localPosition { get { return lp; } set { lp = value; } }
         public Vector3 localScale { get { return ls; } set { ls = value; } }
         public Vector3 localEulerAngles { get { return le; } set { le = Norm(value); } }
-        public Quaternion localRotation { get { return Quaternion.Euler(le); } set { localEulerAngles = value.eulerAngles; } }
-        public Quaternion rotation { get { return Quaternion.Euler(eulerAngles); } set { eulerAngles = value.eulerAngles; } }
-        public Vector3 eulerAngles
-        {
-            get { return parentT is null ? le : Norm(parentT.eulerAngles + le); }
-            set { localEulerAngles = parentT is null ? value : value - parentT.eulerAngles; }
-        }
         public Vector3 lossyScale { get { return parentT is null ? ls : Vector3.Scale(parentT.lossyScale, ls); } }
         public Vector3 position
         {
@@ -35,40 +28,31 @@ namespace UnityEngine
         static Vector3 Div(Vector3 a, Vector3 b) { return new Vector3(Div(a.x, b.x), Div(a.y, b.y), Div(a.z, b.z)); }
 
         public void Rotate(float xAngle, float yAngle, float zAngle) { localEulerAngles = le + new Vector3(xAngle, yAngle, zAngle); }
-        public void Rotate(Vector3 eulers) { Rotate(eulers.x, eulers.y, eulers.z); }
-        public void Translate(Vector3 translation) { position = position + translation; }
 
-        public Transform parent { get { return parentT; } set { SetParent(value, false); } }
-        public void SetParent(Transform p) { SetParent(p, true); }
-        public void SetParent(Transform p, bool worldPositionStays)
+        public Transform parent
         {
-            if (ReferenceEquals(p, parentT) || destroyed) return;
-            for (Transform t = p; t is not null; t = t.parentT) if (ReferenceEquals(t, this)) return;
-            Vector3 wp = position, ws = lossyScale, we = eulerAngles;
-            Engine.ChangeActivation(go, () =>
+            get { return parentT; }
+            set
             {
-                if (parentT is not null) parentT.children.Remove(this);
-                else if (go.inScene) Engine.Roots.Remove(go);
-                parentT = p;
-                if (p is not null)
+                if (ReferenceEquals(value, parentT) || destroyed) return;
+                for (Transform t = value; t is not null; t = t.parentT) if (ReferenceEquals(t, this)) return;
+                Engine.ChangeActivation(go, () =>
                 {
-                    p.children.Add(this);
-                    if (p.go.inScene != go.inScene) Engine.SetInScene(go, p.go.inScene);
-                }
-                else if (go.inScene) Engine.Roots.Add(go);
-            });
-            if (worldPositionStays)
-            {
-                position = wp;
-                eulerAngles = we;
-                ls = p is null ? ws : Div(ws, p.lossyScale);
+                    if (parentT is not null) parentT.children.Remove(this);
+                    else if (go.inScene) Engine.Roots.Remove(go);
+                    parentT = value;
+                    if (value is not null)
+                    {
+                        value.children.Add(this);
+                        if (value.go.inScene != go.inScene) Engine.SetInScene(go, value.go.inScene);
+                    }
+                    else if (go.inScene) Engine.Roots.Add(go);
+                });
             }
         }
 
-        public Transform root { get { Transform t = this; while (t.parentT is not null) t = t.parentT; return t; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
-        public bool IsChildOf(Transform p) { for (Transform t = this; t is not null; t = t.parentT) if (ReferenceEquals(t, p)) return true; return false; }
         public Transform Find(string n)
         {
             Transform t = this;

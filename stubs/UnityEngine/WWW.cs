@@ -1,12 +1,11 @@
 // Stand-in for the Unity engine (UnityEngine), headless: WWW, a real HTTP request over HttpClient.
 using System;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public sealed class WWW : IDisposable
+    public sealed class WWW
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly Task task;
@@ -17,7 +16,6 @@ namespace UnityEngine
         public WWW(string url) : this(url, null) { }
         public WWW(string url, byte[] postData)
         {
-            this.url = url;
             task = Task.Run(() => Run(url, postData));
         }
 
@@ -42,12 +40,7 @@ namespace UnityEngine
 
         internal void WaitDone() { try { task.Wait(TimeSpan.FromSeconds(12)); } catch (AggregateException) { } }
 
-        public string url { get; }
-        public bool isDone { get { return done; } }
         public string error { get { return done ? err : null; } }
         public byte[] bytes { get { return done ? body : new byte[0]; } }
-        public string text { get { return done ? Encoding.UTF8.GetString(body) : ""; } }
-        public float progress { get { return done ? 1f : 0f; } }
-        public void Dispose() { }
     }
 }

@@ -14,14 +14,10 @@ namespace fastJSON
             Converters = { new JsonStringEnumConverter() },
         };
 
-        public static string ToJSON(object obj) { return ToJSON(obj, new JSONParameters()); }
-
         public static string ToJSON(object obj, JSONParameters param)
         {
             return obj == null ? "null" : JsonSerializer.Serialize(obj, obj.GetType(), Options);
         }
-
-        public static T ToObject<T>(string json) { return ToObject<T>(json, new JSONParameters()); }
 
         public static T ToObject<T>(string json, JSONParameters param)
         {
