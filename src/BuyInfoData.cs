@@ -1,4 +1,4 @@
-public static class BuyInfoData
+public class BuyInfoData
 {
     private static readonly string COI = GameData.CurrencyTypeEnum.COI.ToString();
     private static readonly string DIA = GameData.CurrencyTypeEnum.DIA.ToString();

@@ -68,7 +68,7 @@ public class BuyInfoModel
 	/**
 	 * 购买
 	 */
-	public static void Buy(BuyInfo info, string itemNameNew, AbstractController parent, Constant.VoidStringDelegate delAfterSuccessNew, UIEventListener.VoidDelegate delAfterFailNew = null, params System.Object[] args)
+	public static void Buy(BuyInfo info, string itemNameNew, AbstractController parent, Constant.VoidStringDelegate delAfterSuccessNew, UIEventListener.VoidDelegate delAfterFailNew, params System.Object[] args)
 	{
         buyInfo = info;
         itemName = itemNameNew;

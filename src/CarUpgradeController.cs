@@ -38,7 +38,7 @@ public class CarUpgradeController : AbstractController
     private void Upgrade(GameObject button)
     {
         indexUpgrade = carUpgradeView.IndexOf(button);
-        BuyInfoModel.Buy(carInfo.GetUpgradeBuyInfo(Levels[indexUpgrade] + 1), i18n.GetString(281 + indexUpgrade), this, UpgradeSuccess);
+        BuyInfoModel.Buy(carInfo.GetUpgradeBuyInfo(Levels[indexUpgrade] + 1), i18n.GetString(281 + indexUpgrade), this, UpgradeSuccess, null);
     }
 
     private void UpgradeSuccess(string msg)

@@ -1,4 +1,4 @@
-public static class DailyInfoData
+public class DailyInfoData
 {
     // the award of each day of a sign-in run
     public static readonly DailyInfo[] datas = new DailyInfo[]

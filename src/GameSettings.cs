@@ -120,19 +120,16 @@ public static class GameSettings
     public static int SoundSwitch
     {
         get { return GetInt(KEY_SOUND_SWITCH, (int)GameData.ToggleValueEnum.on); }
-        set { SetInt(KEY_SOUND_SWITCH, value); }
     }
 
     public static int ControlWay
     {
         get { return GetInt(KEY_CONTROL_WAY, 0); }
-        set { SetInt(KEY_CONTROL_WAY, value); }
     }
 
     public static int DriveView
     {
         get { return GetInt(KEY_DRIVE_VIEW, 0); }
-        set { SetInt(KEY_DRIVE_VIEW, value); }
     }
 
     ///////////////////////////////////////////////////////////////////////////
@@ -572,7 +569,6 @@ public static class GameSettings
 
     public static int AnyRaceLevelPassed
     {
-        get { return GetInt(KEY_ANY_RACE_LEVEL_PASSED, 0); }
         set { SetInt(KEY_ANY_RACE_LEVEL_PASSED, value); }
     }
 

@@ -1,24 +1,9 @@
 using UnityEngine;
 
-public class IconButtonWidget : AbstractWidget
+public class IconButtonWidget : ImageButtonWidget
 {
     public UISprite imgCurrency;
     public UILabel labelPrice;
-
-    public void SetDelegate(UIEventListener.VoidDelegate del)
-    {
-        UIEventListener.Get(gameObject).onClick = del;
-    }
-
-    public void Show()
-    {
-        gameObject.SetActive(true);
-    }
-
-    public void Hide()
-    {
-        gameObject.SetActive(false);
-    }
 
     public void ShowCurrencyContent(int buyId)
     {

@@ -43,6 +43,5 @@ public class ItemTaskWidget : AbstractWidget
         item.btnGet.SetLabel(183);
         item.btnGet.SetDelegate(item.GetAward);
         item.UpdateState();
-
     }
 }

@@ -1,15 +1,10 @@
 using UnityEngine;
 
-public class LabelButtonWidget : AbstractWidget
+public class LabelButtonWidget : ImageButtonWidget
 {
     public UILabel label;
     public UILabel labelSuperscript;
     public UILabel labelMark;
-
-    public void SetDelegate(UIEventListener.VoidDelegate del)
-    {
-        UIEventListener.Get(gameObject).onClick = del;
-    }
 
     public void SetLabel(int labelId)
     {
@@ -36,16 +31,6 @@ public class LabelButtonWidget : AbstractWidget
     {
         labelMark.text = value > 0 ? value.ToString() : string.Empty;
         labelMark.transform.localPosition = offset;
-    }
-
-    public void Show()
-    {
-        gameObject.SetActive(true);
-    }
-
-    public void Hide()
-    {
-        gameObject.SetActive(false);
     }
 
     // changeColor: greyed while disabled

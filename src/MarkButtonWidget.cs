@@ -1,21 +1,11 @@
 using UnityEngine;
 
-public class MarkButtonWidget : AbstractWidget
+public class MarkButtonWidget : ImageButtonWidget
 {
     public UISprite icon;
     public UILabel label;
     public UILabel labelSub;
     public UILabel labelMark;
-
-    public void SetDelegate(UIEventListener.VoidDelegate del)
-    {
-        UIEventListener.Get(gameObject).onClick = del;
-    }
-
-    public void Hide()
-    {
-        gameObject.SetActive(false);
-    }
 
     public void SetIcon(string spriteName)
     {

@@ -1,10 +1,7 @@
 public class RaceConst
 {
     // sprite of each mode, indexed by RaceMode
-    public static string[] raceLevelIcons = new string[]
-    {
-        "icon_rank", "icon_time", "icon_impact", "icon_coin", "icon_survivor", "icon_drift"
-    };
+    public static string[] raceLevelIcons = System.Array.ConvertAll(ModeInfoData.datas, info => info.Img);
 
     public enum RandomProperty { NONE, MANGENT, NITRO, POWER };
 

@@ -46,7 +46,7 @@ public static class SceneConstant
         ShowView(controller, last);
     }
 
-    // from the race: loads the menu scene showing the view of scene; branch is the scene the garage goes back to
+    // loads the menu scene (after the preload or a race) showing the view of scene; branch: where the garage goes back to
     public static void ShowCommonScene(int scene, int branch)
     {
         history.Clear();

@@ -1,6 +1,5 @@
 public class TreasureInfo
 {
-    private int? id;
     private string group;
     private string type;
     private int count;
@@ -9,7 +8,6 @@ public class TreasureInfo
     // type: a GameData.ItemTypeEnum name; count: how many (for a car, its bits); ratio: its chance in the group, in percent
     public TreasureInfo(int? id, string group, string type, int count, int ratio)
     {
-        this.id = id;
         this.group = group;
         this.type = type;
         this.count = count;

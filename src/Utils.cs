@@ -34,12 +34,7 @@ public static class Utils
      */
     public static string ConvertTime2String(float time)
     {
-        int hundredths = Mathf.RoundToInt(time * 100f);
-        string sign = hundredths < 0 ? "-" : string.Empty;
-        hundredths = Mathf.Abs(hundredths);
-        int minutes = hundredths / 6000;
-        int secs = (hundredths / 100) % 60;
-        return sign + FormatDoubleDigit(minutes) + ":" + FormatDoubleDigit(secs) + "." + FormatDoubleDigit(hundredths % 100);
+        return RaceUIBase.FormatSeconds(2, Mathf.RoundToInt(time * 100f));
     }
 
     public static string ConvertBytes2String(byte[] bytes, bool flag)

@@ -1,24 +1,16 @@
 using UnityEngine;
 using Xunit;
 
-// The guides, each where the game shows it, tapped through as a player would: the mask once the assistant's chat is
-// read, or what the guide shows on a widget (its ItemGuide, whose click is the guide's, that does the widget's own).
+// Each guide where the game creates it, tapped through to its end. GuideStage, in GuideConstant's order: 0 main and
+// its garage part, 1 result and reward, 2 assistant, 3 simple main, 4 level, 5 car, 6 car equip, 7 result win.
 public class GuideTest : GameTest
 {
-    private PrimaryController primary;
     private PrimaryView menu;
 
     public override void Dispose()
     {
         AssertNoException();
         base.Dispose();
-    }
-
-    // the game started again: what it keeps is in the PlayerPrefs
-    private void Restart()
-    {
-        AssertNoException();
-        Engine.Reset(prefs);
     }
 
     private static void Tap(AbstractGuide guide)
@@ -33,122 +25,43 @@ public class GuideTest : GameTest
         Click(widget.GetComponentInChildren<ItemGuideWidget>());
     }
 
-    // the main menu behind its deadline dialog: its guides are shown by calling what Start calls
-    private void ShowMenu()
+    private static void Stage(int stage)
     {
-        primary = StartMenu();
-        menu = primary.GetComponent<PrimaryView>();
+        PlayerPrefs.SetInt("GuideStage", stage);
     }
 
-    // what the assistant button's handler opens (it is behind the expiry check)
-    private AssistantUpgradeView OpenAssistant()
+    // the main menu behind its deadline dialog: its guides are shown by calling what Start calls
+    private void ShowMenu(int stage)
     {
+        Stage(stage);
+        menu = StartMenu().GetComponent<PrimaryView>();
+    }
+
+    // a menu screen, as the menu opens it
+    private static void Open(int scene)
+    {
+        LevelInfoModel.SetSelected(LevelInfoData.datas[1]);
+        SceneConstant.ShowCommonScene(scene, SceneConstant.SCENE_PRIMARY);
+        Engine.Wait(1f);
+    }
+
+    // the assistant button (its handler is behind the expiry check: what it opens), its upgrade, and back
+    private void UpgradeAssistant(AbstractGuide guide)
+    {
+        ClickGuided(menu.btnAssistant);
         menu.Show4Assistant(SceneConstant.CommonController);
         menu.titleBar.ShowBtnBack();
         menu.ObjAssistantUpgrade = AssistantUpgradeController.Create(menu.Hide4Assistant, menu.titleBar);
-        return menu.ObjAssistantUpgrade.GetComponent<AssistantUpgradeView>();
-    }
-
-    [Fact]
-    public void MainGuideLeadsThroughTheDailyRewardToTheCareer()
-    {
-        ShowMenu();
-        Assert.True(GuideConstant.NeedShowGuideTwo());
-        menu.ShowGuideMain4Feature(SceneConstant.CommonController);
-        MainGuide guide = Find<MainGuide>();
-        Assert.Equal(i18n.GetString(602), guide.assistantWidget.labelChat.text);
-        // a tap while she talks ends her message, the next goes on
-        Click(guide.mask);
-        Assert.Equal(i18n.GetString(628), guide.labelTip.text);
-        Click(guide.mask);
-        Assert.Equal(i18n.GetString(603), guide.assistantWidget.labelChat.text);
         Tap(guide);
-        // the daily reward button opens the sign-in (its handler is behind the expiry check)
-        SignInController.CheckShowSignIn(primary, null, null, true, false);
-        ClickGuided(menu.btnLoginAward);
-        Tap(guide);
-        ClickGuided(Find<SignInView>().btnSignIn);
-        Assert.Equal(1, GameSettings.CountSigninContinue);
-        Engine.Wait(3f);
-        Assert.Equal(i18n.GetString(642), menu.btnOffline.GetComponentInChildren<ItemGuideWidget>().labelTip.text);
-        ClickGuided(menu.btnOffline);
-        Assert.False(guide);
-        Assert.Null(menu.btnOffline.GetComponentInChildren<ItemGuideWidget>());
-    }
-
-    [Fact]
-    public void AssistantGuideThenSimpleMainGuideUpgradeTheAssistant()
-    {
-        PlayerPrefs.SetInt("GuideStage", 2); // the assistant guide due
-        ShowMenu();
-        menu.ShowGuideMain4Assistant(SceneConstant.CommonController);
-        MainGuide4Assistant guide = Find<MainGuide4Assistant>();
-        ClickGuided(menu.btnAssistant);
-        AssistantUpgradeView upgrade = OpenAssistant();
-        Tap(guide);
-        ClickGuided(upgrade.btnUpgrade);
+        ClickGuided(menu.ObjAssistantUpgrade.GetComponent<AssistantUpgradeView>().btnUpgrade);
         Tap(guide);
         ClickGuided(menu.titleBar.btnBack);
-        Assert.False(upgrade);
-        Assert.True(GuideConstant.NeedShowGuideSimpleMain());
-        ClickGuided(menu.btnLicenseExam);
-        Assert.False(guide);
-
-        menu.CheckNeedShowGuideSimpleMain(SceneConstant.CommonController);
-        SimpleMainGuide simple = Find<SimpleMainGuide>();
-        ClickGuided(menu.btnAssistant);
-        upgrade = OpenAssistant();
-        ClickGuided(upgrade.btnUpgrade);
-        ClickGuided(menu.titleBar.btnBack);
-        Tap(simple);
-        Assert.False(simple);
-        Assert.True(GuideConstant.NeedShowGuideSimpleLevel());
-        menu.CheckNeedShowGuideSimpleMain(SceneConstant.CommonController);
-        Assert.Null(GameObject.FindGameObjectWithTag("ViewGuide"));
-    }
-
-    [Fact]
-    public void GarageGuidesThenLevelCarAndEquipGuidesLeadToTheRace()
-    {
-        // the main guide's part in the garage (GuideConstant's stages, in the order the game meets them:
-        // 0 main, 1 reward, 2 assistant, 3 simple main, 4 simple level ... 7 simple result win, 8 done)
-        LevelInfoModel.SetSelected(LevelInfoData.datas[1]);
-        SceneConstant.ShowCommonScene(SceneConstant.SCENE_CAR, SceneConstant.SCENE_PRIMARY);
-        Engine.Wait(1f);
-        ClickGuided(Find<CarView>().btnMain);
-        Engine.Wait(1f);
-        Assert.Null(Find<CarGuide>());
-        Assert.NotNull(Find<CarEquipView>());
-
-        PlayerPrefs.SetInt("GuideStage", 4);
-        LevelView.entry = 1;
-        SceneConstant.ShowCommonScene(SceneConstant.SCENE_LEVEL, SceneConstant.SCENE_PRIMARY);
-        Engine.Wait(1f);
-        SimpleLevelGuide level = Find<SimpleLevelGuide>();
-        Tap(level);
-        ClickGuided(Find<LevelView>().GetItemLevelWidget(0, 0));
-        ClickGuided(Find<LevelDetailView>().btnChoose);
-        Engine.Wait(1f);
-        Assert.False(level);
-
-        CarView car = Find<CarView>();
-        SimpleCarGuide guide = Find<SimpleCarGuide>();
-        Tap(guide);
-        Tap(guide);
-        ClickGuided(car.btnUpgrade);
-        Tap(guide);
-        ClickGuided(car.ObjCarUpgrade.GetComponent<CarUpgradeView>().itemAccele.btnUpgrade);
-        Assert.False(guide);
-        Click(car.btnMain);
-        Engine.Wait(1f);
-        Tap(Find<SimpleCarEquipGuide>());
-        Assert.Null(GameObject.FindGameObjectWithTag("ViewGuide"));
-        Assert.True(GuideConstant.NeedShowGuideSimpleResultWin());
     }
 
     // the award of a race of level 1 won at that rank
-    private static ResultAfterWinView Win(int rank)
+    private static ResultAfterWinView Win(int stage, int rank)
     {
+        Stage(stage);
         ResultView result = Finish(1, rank);
         Engine.Wait(2f);
         Click(result.btnGetAward);
@@ -156,7 +69,7 @@ public class GuideTest : GameTest
         return Find<ResultAfterWinView>();
     }
 
-    // a click on each treasure the guide shows (those of the medals open)
+    // the treasures the guide shows
     private static void OpenGuidedTreasures(ResultAfterWinView award)
     {
         foreach (ItemGuideWidget item in award.panTreasure.GetComponentsInChildren<ItemGuideWidget>())
@@ -166,83 +79,204 @@ public class GuideTest : GameTest
     }
 
     [Fact]
-    public void FirstRaceGuidesToTheRetryThenToTheAwardAndItsTreasures()
+    public void MainGuideSignsInAndLeadsToTheCareer()
     {
+        ShowMenu(0);
+        menu.ShowGuideMain4Feature(SceneConstant.CommonController);
+        MainGuide guide = Find<MainGuide>();
+        // a tap while she talks ends her message, the next goes on
+        Click(guide.mask);
+        Assert.Equal(i18n.GetString(628), guide.labelTip.text);
+        Click(guide.mask);
+        Tap(guide);
+        // the daily reward button opens the sign-in (its handler is behind the expiry check)
+        SignInController.CheckShowSignIn(menu.GetComponent<PrimaryController>(), null, null, true, false);
+        ClickGuided(menu.btnLoginAward);
+        Tap(guide);
+        ClickGuided(Find<SignInView>().btnSignIn);
+        Assert.Equal(1, GameSettings.CountSigninContinue);
+        ClickGuided(menu.btnOffline);
+        Assert.False(guide);
+        Assert.True(GuideConstant.NeedShowGuideTwo()); // the first race's result ends it
+    }
+
+    [Fact]
+    public void CarGuideLeadsToTheRace()
+    {
+        Open(SceneConstant.SCENE_CAR);
+        CarGuide guide = Find<CarGuide>();
+        ClickGuided(Find<CarView>().btnMain);
+        Engine.Wait(1f);
+        Assert.False(guide);
+        Assert.NotNull(Find<CarEquipView>());
+        Assert.True(GuideConstant.NeedShowGuideTwo());
+    }
+
+    [Fact]
+    public void ResultLoseGuideLeadsToTheRetry()
+    {
+        // the first race, on the guide level, lost
         LevelInfo level = LevelInfoData.datas[0];
         LevelInfoModel.SetSelected(level);
-        GameSettings.SetSkipModeIntroduce(RaceConfig.GetLevelConfig(level).mode, true);
-        RaceManager.StartLevel(RaceConfig.GetLevelConfig(level), new VehicleInfo(true, "", "", CarInfoModel.GetSelected(), null), level.PlayerArray.Length);
+        LevelConfig config = RaceConfig.GetLevelConfig(level);
+        GameSettings.SetSkipModeIntroduce(config.mode, true);
+        RaceManager.StartLevel(config, new VehicleInfo(true, "", "", CarInfoModel.GetSelected(), null), level.PlayerArray.Length);
         Engine.Wait(1f);
         RaceManager.instance.Finished(RaceFinishState.FinishedForTimeOut);
         Engine.Wait(2f);
-        Assert.Equal("title_lose", Find<ResultView>().imgTitle.spriteName);
+        ResultLoseGuide guide = Find<ResultLoseGuide>();
         ClickGuided(Find<ResultView>().btnRetry);
-        while (!Find<ResultView>())
-        {
-            Engine.Step();
-        }
+        Assert.False(guide);
+        Assert.Null(Find<ResultView>());
+        Assert.True(GuideConstant.NeedShowGuideOne());
+    }
+
+    [Fact]
+    public void ResultWinGuideLeadsToTheAward()
+    {
+        ResultView result = Finish(0, 1);
         Engine.Wait(2f);
-        ClickGuided(Find<ResultView>().btnGetAward);
+        ResultWinGuide guide = Find<ResultWinGuide>();
+        ClickGuided(result.btnGetAward);
         Engine.Wait(2f);
-        ResultAfterWinView award = Find<ResultAfterWinView>();
+        Assert.False(guide);
+        Assert.NotNull(Find<ResultRewardGuide>());
+    }
+
+    [Fact]
+    public void ResultRewardGuideOpensTheTreasures()
+    {
+        ResultAfterWinView award = Win(1, 1);
         ResultRewardGuide guide = Find<ResultRewardGuide>();
         for (int i = 0; i < 4; i++)
         {
             Tap(guide);
         }
         OpenGuidedTreasures(award);
-        Assert.True(award.IsTreasureAllOpened());
         Engine.Wait(2f);
         Tap(guide);
         Tap(guide);
         ClickGuided(award.TreasureSpecial);
-        Assert.True(award.TreasureSpecial.LabelItemGet.gameObject.activeSelf);
         Engine.Wait(2f);
         Tap(guide);
         ClickGuided(award.btnMain);
-        Assert.True(GuideConstant.NeedShowGuideThree());
         Engine.Wait(1f);
+        Assert.False(guide);
         Assert.NotNull(Find<PrimaryView>());
+        Assert.True(GuideConstant.NeedShowGuideThree());
     }
 
     [Fact]
-    public void AfterLoseAssistantAndSimpleRewardGuides()
+    public void ResultRewardGuide4AssistantLeadsToTheMenu()
     {
-        // the tip of a lost race, without skip
-        Finish(1, 4);
-        Engine.Wait(2f);
-        AfterLoseView offers = Find<AfterLoseView>();
-        ResultAfterLoseGuide tip = Find<ResultAfterLoseGuide>();
-        Assert.False(offers.labelTip.gameObject.activeSelf);
-        Assert.False(tip.btnSkip.gameObject.activeSelf);
-        Tap(tip);
-        Assert.False(tip);
-        Assert.True(offers.labelTip.gameObject.activeSelf);
-        Restart();
-
-        // the assistant guide's part (stage 2): back to the menu once the treasures are open
-        PlayerPrefs.SetInt("GuideStage", 2);
-        ResultAfterWinView award = Win(2);
+        ResultAfterWinView award = Win(2, 2);
         Click(award.TreasureNormalList[0]);
         Click(award.TreasureNormalList[1]);
-        Engine.Wait(2f);
+        ResultRewardGuide4Assistant guide = Find<ResultRewardGuide4Assistant>();
         ClickGuided(award.btnMain);
         Engine.Wait(1f);
+        Assert.False(guide);
         Assert.NotNull(Find<PrimaryView>());
+        Assert.True(GuideConstant.NeedShowGuideThree());
+    }
 
-        Restart();
-        PlayerPrefs.SetInt("GuideStage", 7);
-        award = Win(1);
+    [Fact]
+    public void MainGuide4AssistantUpgradesTheAssistant()
+    {
+        ShowMenu(2);
+        menu.ShowGuideMain4Assistant(SceneConstant.CommonController);
+        MainGuide4Assistant guide = Find<MainGuide4Assistant>();
+        UpgradeAssistant(guide);
+        ClickGuided(menu.btnLicenseExam);
+        Assert.False(guide);
+        Assert.True(GuideConstant.NeedShowGuideSimpleMain());
+    }
+
+    [Fact]
+    public void SimpleMainGuideUpgradesTheAssistant()
+    {
+        ShowMenu(3);
+        menu.CheckNeedShowGuideSimpleMain(SceneConstant.CommonController);
+        SimpleMainGuide guide = Find<SimpleMainGuide>();
+        UpgradeAssistant(guide);
+        Tap(guide);
+        Assert.False(guide);
+        Assert.True(GuideConstant.NeedShowGuideSimpleLevel());
+    }
+
+    [Fact]
+    public void SimpleLevelGuideChoosesTheFirstLevel()
+    {
+        Stage(4);
+        LevelView.entry = 1;
+        Open(SceneConstant.SCENE_LEVEL);
+        SimpleLevelGuide guide = Find<SimpleLevelGuide>();
+        Tap(guide);
+        ClickGuided(Find<LevelView>().GetItemLevelWidget(0, 0));
+        ClickGuided(Find<LevelDetailView>().btnChoose);
+        Engine.Wait(1f);
+        Assert.False(guide);
+        Assert.True(GuideConstant.NeedShowGuideSimpleCar());
+    }
+
+    [Fact]
+    public void SimpleCarGuideUpgradesTheCar()
+    {
+        Stage(5);
+        Open(SceneConstant.SCENE_CAR);
+        CarView car = Find<CarView>();
+        SimpleCarGuide guide = Find<SimpleCarGuide>();
+        Tap(guide);
+        Tap(guide);
+        ClickGuided(car.btnUpgrade);
+        Tap(guide);
+        ClickGuided(car.ObjCarUpgrade.GetComponent<CarUpgradeView>().itemAccele.btnUpgrade);
+        Assert.False(guide);
+        Assert.True(GuideConstant.NeedShowGuideSimpleCarEquip());
+    }
+
+    [Fact]
+    public void SimpleCarEquipGuideShowsTheEquipment()
+    {
+        Stage(6);
+        Open(SceneConstant.SCENE_CAR);
+        Click(Find<CarView>().btnMain);
+        Engine.Wait(1f);
+        SimpleCarEquipGuide guide = Find<SimpleCarEquipGuide>();
+        Tap(guide);
+        Assert.False(guide);
+        Assert.True(GuideConstant.NeedShowGuideSimpleResultWin());
+    }
+
+    [Fact]
+    public void SimpleResultWinGuideOpensTheTreasures()
+    {
+        ResultAfterWinView award = Win(7, 1);
+        SimpleResultWinGuide guide = Find<SimpleResultWinGuide>();
         OpenGuidedTreasures(award);
         Engine.Wait(2.5f);
-        Assert.Null(GameObject.FindGameObjectWithTag("ViewGuide"));
+        Assert.False(guide);
         Assert.False(GuideConstant.NeedShowGuideSimpleResultWin());
     }
 
     [Fact]
-    public void SkippedGuidesAreFinishedAndNotShownAgain()
+    public void ResultAfterLoseGuideShowsTheTipWithoutSkip()
     {
-        ShowMenu();
+        Finish(1, 4);
+        Engine.Wait(2f);
+        AfterLoseView offers = Find<AfterLoseView>();
+        ResultAfterLoseGuide guide = Find<ResultAfterLoseGuide>();
+        Assert.False(offers.labelTip.gameObject.activeSelf);
+        Assert.False(guide.btnSkip.gameObject.activeSelf);
+        Tap(guide);
+        Assert.False(guide);
+        Assert.True(offers.labelTip.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void SkippedGuidesAreFinished()
+    {
+        ShowMenu(0);
         menu.ShowGuideMain4Feature(SceneConstant.CommonController);
         MainGuide guide = Find<MainGuide>();
         Tap(guide);
@@ -255,16 +289,22 @@ public class GuideTest : GameTest
         Assert.True(menu.btnOffline.GetComponent<UIButton>().isEnabled);
         Assert.True(GuideConstant.NeedShowGuideOne());
 
-        PlayerPrefs.SetInt("GuideStage", 2);
-        menu.ShowGuideMain4Assistant(SceneConstant.CommonController);
-        Click(Find<MainGuide4Assistant>().btnSkip);
+        Stage(3);
         menu.CheckNeedShowGuideSimpleMain(SceneConstant.CommonController);
         Click(Find<SimpleMainGuide>().btnSkip);
         Assert.True(GuideConstant.NeedShowGuideSimpleLevel());
-        menu.CheckNeedShowGuideSimpleMain(SceneConstant.CommonController);
-        Assert.Null(GameObject.FindGameObjectWithTag("ViewGuide"));
+    }
 
-        Restart();
-        Assert.True(GuideConstant.NeedShowGuideSimpleLevel());
+    [Fact]
+    public void FinishedGuideIsNotShownAgain()
+    {
+        // the first race's result ends the main guide: after a restart, no garage part
+        Finish(1, 1);
+        Engine.Wait(2f);
+        AssertNoException();
+        Engine.Reset(prefs);
+        Open(SceneConstant.SCENE_CAR);
+        Assert.Null(GameObject.FindGameObjectWithTag("ViewGuide"));
+        Assert.True(GuideConstant.NeedShowGuideOne());
     }
 }

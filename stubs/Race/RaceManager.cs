@@ -1,6 +1,6 @@
 // Stand-in for the race simulation (driving, physics, traffic): the race manager that runs a level's cars and its HUD.
 // No physics: each car drives along the track from its performance values; events (crashes, traffic hits,
-// coins, magnets, n2o, dashes, refuels) come from a fixed seed, so a race always runs the same way.
+// coins, magnets, n2o, dashes) come from a fixed seed, so a race always runs the same way.
 using System.Collections.Generic;
 using UnityEngine;
 
