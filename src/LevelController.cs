@@ -27,6 +27,7 @@ public class LevelController : AbstractController
         this.PushView(this);
         levelView.SetNeededController(this, commonController);
         LevelInfoModel.AppointedLevel = null;
+        levelView.CheckNeedShowGuideLevel();
     }
 
     public override void Update()

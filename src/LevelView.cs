@@ -127,13 +127,26 @@ public class LevelView : AbstractView
         btnNext.gameObject.SetActive(show && GameSettings.IndexLevelPage < chapterList.Count - 1);
     }
 
+    // while the main guide is due, the first race is the guide level's (on no page)
+    public void CheckNeedShowGuideLevel()
+    {
+        if (!isBattle && GuideConstant.NeedShowGuideTwo())
+        {
+            ShowLevelDetail(LevelInfoData.datas[0]);
+        }
+    }
+
     private void ShowLevelDetail(GameObject button)
+    {
+        ShowLevelDetail(button.GetComponent<ItemLevelWidget>().LevelInfo);
+    }
+
+    private void ShowLevelDetail(LevelInfo levelInfo)
     {
         if (!isPanMainShow)
         {
             return;
         }
-        LevelInfo levelInfo = button.GetComponent<ItemLevelWidget>().LevelInfo;
         LevelInfoModel.SetSelected(levelInfo);
         isPanMainShow = false;
         panMain.GetComponent<SwitchWidget>().Out();

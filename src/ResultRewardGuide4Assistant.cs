@@ -20,9 +20,17 @@ public class ResultRewardGuide4Assistant : AbstractGuide
     {
         transform.localPosition = new Vector3(0, -1000f, 0);
 
-        InheritComponent(GetComponent<AbstractGuide>(), SkipThree, StepEnum.reward.ToString());
+        InheritComponent(GetComponent<AbstractGuide>(), Skip4Assistant, StepEnum.reward.ToString());
 
         Invoke("InitInvoke", 2.0f);
+    }
+
+    // the skip gives back the buttons the view turned off for the guide
+    private void Skip4Assistant(GameObject button)
+    {
+        view.btnMain.Enabled(false);
+        view.btnContinue.Enabled(false);
+        SkipThree(button);
     }
 
     protected void InitInvoke()

@@ -103,12 +103,19 @@ public class GuideTest : GameTest
     [Fact]
     public void CarGuideLeadsToTheRace()
     {
-        Open(SceneConstant.SCENE_CAR);
+        // the level select, where the main guide leads, opens the guide level
+        SceneConstant.ShowCommonScene(SceneConstant.SCENE_LEVEL, SceneConstant.SCENE_PRIMARY);
+        Engine.Wait(1f);
+        Click(Find<LevelDetailView>().btnChoose);
+        Engine.Wait(1f);
         CarGuide guide = Find<CarGuide>();
         ClickGuided(Find<CarView>().btnMain);
         Engine.Wait(1f);
         Assert.False(guide);
-        Assert.NotNull(Find<CarEquipView>());
+        Click(Find<CarEquipView>().btnStart);
+        Click(Find<DialogCommonView>().btnCancel); // too few items: the race all the same
+        Assert.True(LevelInfoModel.GetSelected().IsGuideLevel);
+        Assert.Equal(RaceManager.SCENE_RACE, Application.loadedLevelName);
         Assert.True(GuideConstant.NeedShowGuideTwo());
     }
 
@@ -125,9 +132,11 @@ public class GuideTest : GameTest
         RaceManager.instance.Finished(RaceFinishState.FinishedForTimeOut);
         Engine.Wait(2f);
         ResultLoseGuide guide = Find<ResultLoseGuide>();
+        RaceManager race = RaceManager.instance;
         ClickGuided(Find<ResultView>().btnRetry);
         Assert.False(guide);
         Assert.Null(Find<ResultView>());
+        Assert.NotSame(race, RaceManager.instance);
         Assert.True(GuideConstant.NeedShowGuideOne());
     }
 
@@ -178,6 +187,19 @@ public class GuideTest : GameTest
         Assert.False(guide);
         Assert.NotNull(Find<PrimaryView>());
         Assert.True(GuideConstant.NeedShowGuideThree());
+    }
+
+    [Fact]
+    public void SkippedResultRewardGuide4AssistantGivesBackTheButtons()
+    {
+        ResultAfterWinView award = Win(2, 2);
+        Click(award.TreasureNormalList[0]);
+        Click(award.TreasureNormalList[1]);
+        Engine.Wait(2f);
+        Click(Find<ResultRewardGuide4Assistant>().btnSkip);
+        Click(award.btnMain);
+        Engine.Wait(1f);
+        Assert.NotNull(Find<PrimaryView>());
     }
 
     [Fact]

@@ -5,9 +5,10 @@ using Xunit;
 
 public class LevelTest : GameTest
 {
-    // the level select as SceneConstant shows it on the menu scene
+    // the level select as SceneConstant shows it on the menu scene, the main guide done
     private static LevelView Open()
     {
+        GuideConstant.FinishGuideTwo();
         SceneConstant.ShowCommonScene(SceneConstant.SCENE_LEVEL, SceneConstant.SCENE_PRIMARY);
         Engine.Wait(1f);
         return Object.FindObjectOfType<LevelView>();
