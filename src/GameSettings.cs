@@ -403,9 +403,19 @@ public static class GameSettings
     ///////////////////////////////////////////////////////////////////////////
     // Player
 
+    // drawn from the player names at the first read, then kept
     public static string HeroName
     {
-        get { return GetString(KEY_HERO_NAME, string.Empty); }
+        get
+        {
+            string name = GetString(KEY_HERO_NAME, string.Empty);
+            if (name.Length == 0)
+            {
+                name = UserInfoModel.GetRandomName();
+                SetString(KEY_HERO_NAME, name);
+            }
+            return name;
+        }
     }
 
     public static string HeroHead

@@ -83,9 +83,14 @@ public class ResultView : AbstractView
         }
     }
 
+    // a super pack bought here is not offered again (as in the garage)
     public void Hide4Gift(GameObject button)
     {
         mask.gameObject.SetActive(false);
+        if (GiftInfoModel.GetSuperGiftInfo().IsGot)
+        {
+            btnSuperGift.Hide();
+        }
     }
 
     public void Show4Gift()

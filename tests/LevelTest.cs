@@ -69,6 +69,8 @@ public class LevelTest : GameTest
         ItemPlayerWidget[] players = detail.itemPlayerList.GetComponentsInChildren<ItemPlayerWidget>();
         Assert.Equal(6, players.Length);
         Assert.Equal(i18n.GetString(271), players[1].labelName.text);
+        string hero = players[0].labelName.text;
+        Assert.NotEmpty(hero);
         Assert.Equal(i18n.GetString(1018), detail.labelMode.text);
         ItemAwardWidget[] awards = detail.itemAwardList.GetComponentsInChildren<ItemAwardWidget>();
         Assert.Equal(new[] { "500", "350", "250", "250" }, awards.Select(award => award.labelCoin.text));
@@ -78,6 +80,8 @@ public class LevelTest : GameTest
         Click(detail.btnChoose.gameObject);
         Assert.NotNull(Object.FindObjectOfType<CarView>());
         Assert.Null(Object.FindObjectOfType<LevelView>());
+        Engine.Reset(prefs);
+        Assert.Equal(hero, GameSettings.HeroName); // the hero's name stays across starts
     }
 
     [Fact]

@@ -246,6 +246,7 @@ public class MenuScreensTest : GameTest
         Assert.Equal(AssistantInfoModel.MaxLevel, GameSettings.AssistantLevel);
         Assert.Equal(0, GameSettings.CountDiamond);
         Assert.False(view.btnUpgrade);
+        Assert.False(view.labelLevelNext || view.labelCost); // the next level's part goes
         // the model upgrades its cached row of the table: put level 1's back for the other tests
         current.Upgrade(new AssistantInfo(0f, 0f, 0f, 0f, 0f));
     }

@@ -147,7 +147,12 @@ public class ResultTest : GameTest
         // its super pack is offered once the animation ends
         Engine.Wait(1.5f);
         Assert.True(view.btnSuperGift.gameObject.activeSelf);
-        Assert.NotNull(Object.FindObjectOfType<GiftView>());
+        // bought there, it is not offered again
+        BillingSdk.PayNextForTest();
+        Click(Object.FindObjectOfType<GiftView>().btnBuy);
+        Click(Object.FindObjectOfType<DialogCommonView>().btnConfirm);
+        Assert.False(view.btnSuperGift.gameObject.activeSelf);
+        GiftInfoModel.GetSuperGiftInfo().IsGot = false; // the table's cached row, put back for the other tests
         AssertNoException();
     }
 

@@ -33,6 +33,8 @@ namespace UnityEngine
         public readonly List<string> Components = new List<string>();
         public string Tag, Name, Prefab;
         public readonly Dictionary<string, Entry> Paths = new Dictionary<string, Entry>();
+        // a field's object put deeper in its owner's tree: "panLevelNext/labelLevelNext" places labelLevelNext under panLevelNext
+        public readonly Dictionary<string, string[]> Places = new Dictionary<string, string[]>();
         public readonly List<string> Order = new List<string>();
 
         public static List<Description> Parse(string text)
@@ -55,7 +57,13 @@ namespace UnityEngine
                     case "name": d.Name = value; break;
                     case "prefab": d.Prefab = value; break;
                     default:
-                        string path = string.Join(".", key.Split(new[] { '.', '/' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()));
+                        string path = null;
+                        foreach (string segment in key.Split('.'))
+                        {
+                            string[] parts = segment.Split('/').Select(s => s.Trim()).ToArray();
+                            path = path is null ? parts[^1] : path + "." + parts[^1];
+                            if (parts.Length > 1) d.Places[path] = parts[..^1];
+                        }
                         if (!d.Paths.TryGetValue(path, out Entry e)) { d.Paths[path] = e = new Entry(); d.Order.Add(path); }
                         foreach (string t in tokens)
                         {
@@ -221,8 +229,22 @@ namespace UnityEngine
                 }
             }
 
+            // the object a field's child goes under: its owner, or where the description places it
+            GameObject Place(GameObject owner, string childPath)
+            {
+                if (!d.Places.TryGetValue(childPath, out string[] place)) return owner;
+                string at = childPath.Contains('.') ? childPath.Substring(0, childPath.LastIndexOf('.')) : "";
+                foreach (string part in place)
+                {
+                    at = at.Length == 0 ? part : at + "." + part;
+                    owner = Child(owner, at, part);
+                }
+                return owner;
+            }
+
             public GameObject Child(GameObject owner, string childPath, string childName)
             {
+                owner = Place(owner, childPath);
                 foreach (Transform t in owner.transform.children) if (t.name == childName) return t.gameObject;
                 GameObject go = new GameObject(childName, false);
                 go.transform.parentT = owner.transform;
@@ -251,7 +273,7 @@ namespace UnityEngine
                 {
                     if (depth >= MaxDepth) return current;
                     GameObject child = null;
-                    foreach (Transform c in owner.transform.children) if (c.name == name) child = c.gameObject;
+                    foreach (Transform c in Place(owner, childPath).transform.children) if (c.name == name) child = c.gameObject;
                     Description.Entry e = d.At(childPath);
                     bool concrete = !t.IsAbstract && !t.IsInterface;
                     if (child is null && !concrete && (e is null || e.Components.Count == 0)) return current;
