@@ -64,22 +64,25 @@ public class ItemPlayerResultWidget : AbstractWidget
     // the mode's result that counts (battle scores)
     public int Score
     {
-        get
+        get { return GetScore(levelInfo.ModeId, register); }
+    }
+
+    // also what the race ranks the modes scored by takedowns, coins, lives or drift by
+    public static int GetScore(int modeId, RaceRegister register)
+    {
+        switch (modeId)
         {
-            switch (levelInfo.ModeId)
-            {
-                case 2:
-                    return register.destoryCars;
-                case 3:
-                    return register.coins;
-                case 4:
-                    return register.lifeCount;
-                case 5:
-                    return Mathf.RoundToInt(register.driftDistance);
-                default:
-                    // racing against the clock: finishing counts, then the time decides
-                    return register.finished ? 1 : 0;
-            }
+            case 2:
+                return register.destoryCars;
+            case 3:
+                return register.coins;
+            case 4:
+                return register.lifeCount;
+            case 5:
+                return Mathf.RoundToInt(register.driftDistance);
+            default:
+                // racing against the clock: finishing counts, then the time decides
+                return register.finished ? 1 : 0;
         }
     }
 

@@ -3,7 +3,7 @@ public class PlatformUtil
 {
     private const string CHANNEL_UC = "uc";
     // the text editor's only use (type 6): the exchange code, typed back to the main menu
-    private const string EDITOR_RECEIVER = "ViewPrimary";
+    private const string EDITOR_RECEIVER = "ViewPrimary(Clone)";
     private const string EDITOR_METHOD = "onExchangeCode";
 
     private static PlatformUtil instance;

@@ -48,11 +48,18 @@ public class RaceTest : GameTest
         Assert.False(race.running);
         Assert.Equal(90f, hero.totalTime, 1);
         Assert.True(hero.finished);
-        Assert.Equal(79, hero.coins);
+        Assert.Equal(85, hero.coins);
         Assert.Equal(99 - hero.countN2OUse, GameSettings.CountN2O);
         Assert.Equal(new[] { 1, 2, 3, 4 }, race.cars.Select(car => car.register.rank).OrderBy(rank => rank));
         Assert.NotNull(Object.FindObjectOfType<ResultController>());
         AssertNoException();
+
+        // a faster car drives further, so picks up more
+        CarInfoModel.ChooseTheCar(11);
+        GameSettings.SetSkipModeIntroduce(RaceMode.MODE_COIN, true);
+        StartLevel(4);
+        Engine.Wait(91f);
+        Assert.True(RaceManager.instance.cars[0].register.coins > hero.coins);
     }
 
     [Fact]
@@ -100,12 +107,12 @@ public class RaceTest : GameTest
         Assert.False(hud.labelRaceLeftTime.gameObject.activeSelf);
         Engine.Wait(10f);
         Assert.Equal("20", hud.labelPosition.text);
-        Engine.Wait(12.5f);
+        Engine.Wait(12f);
         Assert.Equal("8", hud.labelPosition.text);
         Assert.True(hud.label10Sec.activeSelf);
         Assert.True(hud.hiliNitro.activeSelf);
 
-        Engine.Wait(2.5f);
+        Engine.Wait(3f);
         Assert.Equal(1, race.checkpoints.passed);
         Assert.Equal("35", hud.labelPosition.text);
         Assert.False(hud.label10Sec.activeSelf);

@@ -9,6 +9,9 @@ public class RaceManager
     public const string SCENE_RACE = "Race";
     public const float LAP_LENGTH = 3600f;
     const int SEED = 20160801;
+    // coins: the level's rate per second at 50 m/s, as metres; a dash: 30 m a second while it lasts
+    const float COIN_SPACING = 50f;
+    const float DASH_SPEED = 30f;
 
     public static RaceManager instance;
     public static LevelConfig levelConfig;
@@ -120,24 +123,30 @@ public class RaceManager
         if (levelConfig.coinQuantity > 1 && car.magnet <= 0f && Happens(0.02f, deltaTime) && UseItem(car, GameSettings.CountMagnet, GameSettings.AddCountMagnet))
         {
             register.countMagnetUse++;
-            car.magnet = 5f;
+            car.magnet = ItemTime(car, 5f, AssistantInfoModel.CurrentAssistantInfo.AdditionMagnet);
         }
         car.magnet -= deltaTime;
-        if (Happens((car.magnet > 0f ? 1f : 0.5f) * (levelConfig.coinQuantity - 1), deltaTime))
-        {
-            register.coins++;
-        }
         if (car.boost <= 0f && Happens(0.1f, deltaTime) && UseItem(car, GameSettings.CountN2O, GameSettings.AddCountN2O))
         {
             register.countN2OUse++;
-            car.boost = 2f;
+            car.boost = ItemTime(car, 2f, AssistantInfoModel.CurrentAssistantInfo.AdditionN2O);
         }
-        if (Happens(0.02f, deltaTime) && UseItem(car, GameSettings.CountDash, GameSettings.AddCountDash))
+        if (car.dash <= 0f && Happens(0.02f, deltaTime) && UseItem(car, GameSettings.CountDash, GameSettings.AddCountDash))
         {
             register.countDashUse++;
-            car.distance += 30f;
+            car.dash = ItemTime(car, 1f, AssistantInfoModel.CurrentAssistantInfo.AdditionDash);
         }
         float step = car.speed * deltaTime;
+        // coins lie along the track: the further a car drives, the more it picks up
+        if (Happens((car.magnet > 0f ? 1f : 0.5f) * (levelConfig.coinQuantity - 1) / COIN_SPACING, step))
+        {
+            register.coins++;
+        }
+        if (car.dash > 0f)
+        {
+            car.dash -= deltaTime;
+            car.distance += DASH_SPEED * deltaTime;
+        }
         if (car.boost > 0f)
         {
             car.boost -= deltaTime;
@@ -160,6 +169,12 @@ public class RaceManager
         car.checkpoint = checkpoint;
     }
 
+    // the hero's items last longer by the current assistant's bonuses
+    private float ItemTime(WMCar car, float time, float addition)
+    {
+        return car == cars[0] ? time + addition : time;
+    }
+
     // the hero spends the items of the equip screen (GameSettings), the AI players have their own
     private bool UseItem(WMCar car, int count, System.Action<int> add)
     {
@@ -175,12 +190,21 @@ public class RaceManager
         return true;
     }
 
-    // by distance; cars past the finish line by their time
+    // by distance, cars past the finish line by their time; the modes scored otherwise by the result's score, then distance
+    private int Compare(WMCar a, WMCar b)
+    {
+        if (IsLapRace && a.register.finished && b.register.finished)
+        {
+            return a.register.totalTime.CompareTo(b.register.totalTime);
+        }
+        int score = IsLapRace ? 0 : ItemPlayerResultWidget.GetScore(levelConfig.mode, b.register).CompareTo(ItemPlayerResultWidget.GetScore(levelConfig.mode, a.register));
+        return score != 0 ? score : b.distance.CompareTo(a.distance);
+    }
+
     private void UpdateRanks()
     {
         List<WMCar> order = new List<WMCar>(cars);
-        order.Sort((a, b) => IsLapRace && a.register.finished && b.register.finished
-            ? a.register.totalTime.CompareTo(b.register.totalTime) : b.distance.CompareTo(a.distance));
+        order.Sort(Compare);
         for (int i = 0; i < order.Count; i++)
         {
             order[i].register.rank = i + 1;

@@ -11,6 +11,7 @@ public class WMCar
     public float distance;
     public float boost;
     public float magnet;
+    public float dash;
     public int checkpoint;
 
     // km/h to m/s; acceleration full scale 50 as 20 m/s²; control 0..1

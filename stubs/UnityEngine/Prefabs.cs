@@ -333,10 +333,12 @@ namespace UnityEngine
             if (source is null)
             {
                 Object copy = (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
+                copy.name = original.name + "(Clone)";
                 return copy;
             }
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject clone = CloneTree(source, map);
+            clone.name = source.name + "(Clone)";
             Transform parent = source.transform.parentT;
             if (parent is not null && Object.Alive(parent))
             {
