@@ -193,11 +193,11 @@ public class RaceManager
     // by distance, cars past the finish line by their time; the modes scored otherwise by the result's score, then distance
     private int Compare(WMCar a, WMCar b)
     {
-        if (IsLapRace && a.register.finished && b.register.finished)
+        if (IsLapRace)
         {
-            return a.register.totalTime.CompareTo(b.register.totalTime);
+            return a.register.finished && b.register.finished ? a.register.totalTime.CompareTo(b.register.totalTime) : b.distance.CompareTo(a.distance);
         }
-        int score = IsLapRace ? 0 : ItemPlayerResultWidget.GetScore(levelConfig.mode, b.register).CompareTo(ItemPlayerResultWidget.GetScore(levelConfig.mode, a.register));
+        int score = ItemPlayerResultWidget.GetScore(levelConfig.mode, b.register).CompareTo(ItemPlayerResultWidget.GetScore(levelConfig.mode, a.register));
         return score != 0 ? score : b.distance.CompareTo(a.distance);
     }
 

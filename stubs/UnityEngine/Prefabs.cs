@@ -34,7 +34,7 @@ namespace UnityEngine
         public string Tag, Name, Prefab;
         public readonly Dictionary<string, Entry> Paths = new Dictionary<string, Entry>();
         // a field's object put deeper in its owner's tree: "panLevelNext/labelLevelNext" places labelLevelNext under panLevelNext
-        public readonly Dictionary<string, string[]> Places = new Dictionary<string, string[]>();
+        public readonly Dictionary<string, string> Places = new Dictionary<string, string>();
         public readonly List<string> Order = new List<string>();
 
         public static List<Description> Parse(string text)
@@ -62,7 +62,7 @@ namespace UnityEngine
                         {
                             string[] parts = segment.Split('/').Select(s => s.Trim()).ToArray();
                             path = path is null ? parts[^1] : path + "." + parts[^1];
-                            if (parts.Length > 1) d.Places[path] = parts[..^1];
+                            if (parts.Length > 1) d.Places[path] = parts[0];
                         }
                         if (!d.Paths.TryGetValue(path, out Entry e)) { d.Paths[path] = e = new Entry(); d.Order.Add(path); }
                         foreach (string t in tokens)
@@ -232,14 +232,8 @@ namespace UnityEngine
             // the object a field's child goes under: its owner, or where the description places it
             GameObject Place(GameObject owner, string childPath)
             {
-                if (!d.Places.TryGetValue(childPath, out string[] place)) return owner;
-                string at = childPath.Contains('.') ? childPath.Substring(0, childPath.LastIndexOf('.')) : "";
-                foreach (string part in place)
-                {
-                    at = at.Length == 0 ? part : at + "." + part;
-                    owner = Child(owner, at, part);
-                }
-                return owner;
+                if (!d.Places.TryGetValue(childPath, out string place)) return owner;
+                return Child(owner, childPath.Substring(0, childPath.LastIndexOf('.') + 1) + place, place);
             }
 
             public GameObject Child(GameObject owner, string childPath, string childName)
