@@ -59,7 +59,12 @@ public static class Program
                     Engine.Wait(SETTLE_SECONDS);
                     break;
                 case "wait":
-                    Engine.Wait(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+                    float seconds;
+                    if (!float.TryParse(arg, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+                    {
+                        goto default;
+                    }
+                    Engine.Wait(seconds);
                     break;
                 case "quit":
                     return 0;

@@ -28,7 +28,7 @@ public class AboutView : AbstractView {
         labelTXWeibo.text = i18n.GetString(400);
         labelContact.text = i18n.GetString(401);
         labelHomepage.text = i18n.GetString(402);
-        labelCopyright.text = i18n.GetString(402);
+        labelCopyright.text = i18n.GetString(403);
 	}
 
 	void Start () {

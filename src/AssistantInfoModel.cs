@@ -32,7 +32,7 @@ public class AssistantInfoModel {
 
     public static void UpgradeAssistant() {
         if (GameSettings.AddAssistantLevel()) {
-            currentAssistantInfo.Upgrade(AssistantInfoData.datas[GameSettings.AssistantLevel - 1]);
+            currentAssistantInfo = AssistantInfoData.datas[GameSettings.AssistantLevel - 1];
         }
     }
 

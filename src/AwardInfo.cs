@@ -57,7 +57,7 @@ public class AwardInfo
 	
 	private TreasureInfo GetRandomTreasure(TreasureInfo[] array)
 	{
-		int random = UnityEngine.Random.Range(1, 100);
+		int random = UnityEngine.Random.Range(1, 101);
 		int sum = 0;
 		
 		for (int i = 0; i < array.Length; i++)

@@ -31,8 +31,8 @@ public class BattleAwardInfo {
     }
 
     public GiftInfo GetGiftInfo(int matchType) {
-        GiftInfo info = this.giftMap[matchType];
-        if (info == null) {
+        GiftInfo info;
+        if (!this.giftMap.TryGetValue(matchType, out info) || info == null) {
             info = new GiftInfo();
         }
 

@@ -63,8 +63,8 @@ public class CarController : AbstractController {
     }
     private void BuyCarSuccess4PerformanceLack(string msg)
     {
-        this.BuyCarSuccess(msg);
         PerformanceLackConfirm4Buyed(null);
+        this.BuyCarSuccess(msg);
     }
 
     private void BuyCarFail4PerformanceLack(GameObject button)

@@ -47,7 +47,7 @@ public class GiftInfo
 
     public GiftInfo()
     {
-        
+        this.itemList = new List<GiftItemInfo>();
     }
 
     public GiftInfo(int id, string type, int? nameId, int? descId, int? infoId, 
@@ -117,7 +117,7 @@ public class GiftInfo
         this.buyInfo = BuyInfoModel.GetInfo(this.buyId);
         this.name = nameId.HasValue ? i18n.GetString(nameId.Value) : string.Empty;
         this.title = descId.HasValue ? i18n.GetString(descId.Value) : string.Empty;
-        this.desc = i18n.GetString(infoId.Value);
+        this.desc = infoId.HasValue ? i18n.GetString(infoId.Value) : string.Empty;
         this.isGot = GameSettings.GetGiftGot(this);
 
         if (this.type.Equals(GiftInfo.TypeEnum.n2o.ToString())

@@ -79,10 +79,17 @@ public class NetController : MonoBehaviour {
             {
                 response.Init();
                 GameSettings.BattleInfo = response;
+                if (null != delRequestSuccess)
+                {
+                    delRequestSuccess();
+                }
             }
-            if (null != delRequestSuccess)
+            else
             {
-                delRequestSuccess();
+                if (null != delRequestFail)
+                {
+                    delRequestFail();
+                }
             }
         }
         else
@@ -117,10 +124,17 @@ public class NetController : MonoBehaviour {
             if (null != response)
             {
                 LevelInfoModel.GetSelected().CreatePlayerList4Battle(response.aiArray);
+                if (null != delRequestSuccess)
+                {
+                    delRequestSuccess();
+                }
             }
-            if (null != delRequestSuccess)
+            else
             {
-                delRequestSuccess();
+                if (null != delRequestFail)
+                {
+                    delRequestFail();
+                }
             }
         }
         else

@@ -1,5 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -18,6 +22,32 @@ public class BattleTest : GameTest
     private void StopServers()
     {
         servers.ForEach(server => server.Stop());
+    }
+
+    // a server that answers every request with a text that is not JSON
+    private readonly HttpListener broken = new HttpListener();
+
+    private void StartBrokenServer()
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        NetController.SERVER_PRE = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/gamecenter/";
+        probe.Stop();
+        broken.Prefixes.Add(NetController.SERVER_PRE);
+        broken.Start();
+        new Thread(() =>
+        {
+            while (broken.IsListening)
+            {
+                try
+                {
+                    HttpListenerContext context = broken.GetContext();
+                    context.Response.OutputStream.Write(Encoding.UTF8.GetBytes("<html>busy</html>"));
+                    context.Response.Close();
+                }
+                catch (HttpListenerException) { }
+            }
+        }) { IsBackground = true }.Start();
     }
 
     // the dialog opened last (over the deadline dialog)
@@ -66,6 +96,7 @@ public class BattleTest : GameTest
     public override void Dispose()
     {
         StopServers();
+        broken.Close();
         LevelInfoModel.SetSelected(null);
         GameSettings.BattleInfo = null;
         Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception"));
@@ -129,6 +160,11 @@ public class BattleTest : GameTest
         Online(primary);
         Assert.Equal(i18n.GetString(750), TopDialog(primary).content.text);
         Click(TopDialog(primary).btnConfirm);
+        // an answer that is not the match is no match
+        StartBrokenServer();
+        Online(primary);
+        Assert.Equal(i18n.GetString(750), TopDialog(primary).content.text);
+        Click(TopDialog(primary).btnConfirm);
         StartServer("--battle", "closed");
         Online(primary);
         Assert.Equal(i18n.GetString(749), TopDialog(primary).content.text);
@@ -157,6 +193,13 @@ public class BattleTest : GameTest
         Click(matching.btnCancel);
         Assert.False(matching);
         Assert.Equal(Vector3.zero, Find<CarEquipView>().transform.localPosition);
+
+        // an answer that is not the opponents: no race
+        NetController.SERVER_PRE = broken.Prefixes.First();
+        matching = StartMatching();
+        Assert.Equal(i18n.GetString(750), matching.labelStatus.text);
+        Engine.Wait(2f);
+        Assert.NotEqual(RaceManager.SCENE_RACE, Application.loadedLevelName);
     }
 
     // the stand-in keeps the uploads: the best other players are the opponents, the rank and reward follow the score
@@ -205,5 +248,7 @@ public class BattleTest : GameTest
         net.RequestRewardInfo(null, () => failed = true);
         Engine.Wait(0.5f);
         Assert.True(failed);
+        // a race the award table has no gift for: an empty gift
+        Assert.Empty(BattleAwardInfoModel.GetAwardInfoByRank(1).GetGiftInfo(3).ItemList);
     }
 }
