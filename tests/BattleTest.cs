@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using UnityEngine;
@@ -24,29 +23,28 @@ public class BattleTest : GameTest
         servers.ForEach(server => server.Stop());
     }
 
-    // a server that answers every request with a text that is not JSON
+    // a server that answers every request with a text that is not JSON, on the free address of a stopped stand-in
     private readonly HttpListener broken = new HttpListener();
 
     private void StartBrokenServer()
     {
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        NetController.SERVER_PRE = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/gamecenter/";
-        probe.Stop();
-        broken.Prefixes.Add(NetController.SERVER_PRE);
+        GameServer free = GameServer.Start(new string[0]);
+        free.Stop();
+        NetController.SERVER_PRE = free.Url;
+        broken.Prefixes.Add(free.Url);
         broken.Start();
         new Thread(() =>
         {
-            while (broken.IsListening)
+            try
             {
-                try
+                while (true)
                 {
                     HttpListenerContext context = broken.GetContext();
                     context.Response.OutputStream.Write(Encoding.UTF8.GetBytes("<html>busy</html>"));
                     context.Response.Close();
                 }
-                catch (HttpListenerException) { }
             }
+            catch (System.Exception) { }
         }) { IsBackground = true }.Start();
     }
 

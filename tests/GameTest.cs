@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Every test starts on a fresh engine with fresh PlayerPrefs.
+// Every test starts on a fresh engine with fresh PlayerPrefs, and the assistant's level read from them.
 public abstract class GameTest : IDisposable
 {
     protected readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
@@ -13,6 +13,7 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         Engine.Reset(prefs);
+        typeof(AssistantInfoModel).GetField("currentAssistantInfo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         NetController.SERVER_PRE = "http://127.0.0.1:9/gamecenter/";  // a closed port: no test reaches the code's address
     }
 

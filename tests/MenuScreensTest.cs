@@ -213,7 +213,6 @@ public class MenuScreensTest : GameTest
     [Fact]
     public void AssistantUpgradePaysAndRaisesTheLevelUpToTheTop()
     {
-        AssistantInfo current = AssistantInfoModel.CurrentAssistantInfo;
         PrimaryView menu = primary.GetComponent<PrimaryView>();
         menu.Show4Assistant(SceneConstant.CommonController);
         menu.titleBar.ShowBtnBack();
@@ -247,7 +246,5 @@ public class MenuScreensTest : GameTest
         Assert.Equal(0, GameSettings.CountDiamond);
         Assert.False(view.btnUpgrade);
         Assert.False(view.labelLevelNext || view.labelCost); // the next level's part goes
-        // the model upgrades its cached row of the table: put level 1's back for the other tests
-        current.Upgrade(new AssistantInfo(0f, 0f, 0f, 0f, 0f));
     }
 }

@@ -55,7 +55,6 @@ public class ResultTest : GameTest
     [Fact]
     public void GetAwardCountsTheCoinsWithTheAssistantBonusAndOpensTreasuresUpToTheMedals()
     {
-        AssistantInfo assistant = AssistantInfoModel.CurrentAssistantInfo;
         AssistantInfoModel.UpgradeAssistant();
         ResultView view = Finish(1, 2, coins: 40);
         Engine.Wait(1.5f);
@@ -67,8 +66,6 @@ public class ResultTest : GameTest
         Assert.Equal(704, GameSettings.CountCoin);
         Engine.Wait(5f);
         Assert.Equal("704", award.labelCoin.text);
-        // the model upgrades its cached row of the table: put level 1's back for the other tests
-        assistant.Upgrade(new AssistantInfo(0f, 0f, 0f, 0f, 0f));
         Assert.Equal(4, award.panCoinList.transform.childCount);
         Assert.Equal(2, award.medalList.Count(medal => medal));
 
