@@ -6,8 +6,8 @@ public class AboutController : AbstractController {
 
     private AboutView aboutView;
 
-    private double time01;
-    private double time02;
+    private double lastClickTime;
+    private double clickTime;
     private int clickCount;
 
 	void Awake () {
@@ -32,8 +32,8 @@ public class AboutController : AbstractController {
     private void ShowHint(GameObject button)
     {
         DateTime now = DateTime.Now;
-        time02 = (new TimeSpan(now.Ticks)).TotalMilliseconds;
-        if (time02 - time01 < 500) {
+        clickTime = (new TimeSpan(now.Ticks)).TotalMilliseconds;
+        if (clickTime - lastClickTime < 500) {
             clickCount++;
         } else {
             clickCount = 0;
@@ -43,7 +43,7 @@ public class AboutController : AbstractController {
             aboutView.SetHint("wander");
         }
 
-        time01 = time02;
+        lastClickTime = clickTime;
     }
 
     private void Feedback(GameObject button)

@@ -45,28 +45,28 @@ public class AssistantUpgradeController : AbstractController {
     }
 
     public static GameObject Create(Constant.VoidVoidDelegate delBack, TitleBarInfoWidget titleBar) {
-        GameObject buySystemController = (GameObject)GameObject.Instantiate(Resources.Load("Prefab/View/ViewAssistantUpgrade"));
+        GameObject viewAssistantUpgrade = (GameObject)GameObject.Instantiate(Resources.Load("Prefab/View/ViewAssistantUpgrade"));
         GameObject UIRoot = GameObject.FindGameObjectWithTag("UIRoot");
         GameObject ViewRoot = GameObject.FindGameObjectWithTag("PanelRoot");
 
-        buySystemController.transform.parent = ViewRoot.transform;
+        viewAssistantUpgrade.transform.parent = ViewRoot.transform;
 
-        SwitchWidget sw = buySystemController.GetComponent<SwitchWidget>();
+        SwitchWidget sw = viewAssistantUpgrade.GetComponent<SwitchWidget>();
         if (null == sw) {
-            buySystemController.transform.localPosition = ViewRoot.transform.localPosition;
+            viewAssistantUpgrade.transform.localPosition = ViewRoot.transform.localPosition;
         } else {
-            buySystemController.transform.localPosition = sw.posOut;
+            viewAssistantUpgrade.transform.localPosition = sw.posOut;
         }
 
-        buySystemController.transform.localScale = ViewRoot.transform.localScale;
-        buySystemController.transform.localEulerAngles = ViewRoot.transform.localEulerAngles;
+        viewAssistantUpgrade.transform.localScale = ViewRoot.transform.localScale;
+        viewAssistantUpgrade.transform.localEulerAngles = ViewRoot.transform.localEulerAngles;
 
-        buySystemController.GetComponent<AssistantUpgradeController>().Init(delBack, UIRoot.GetComponent<AbstractController>(), titleBar);
+        viewAssistantUpgrade.GetComponent<AssistantUpgradeController>().Init(delBack, UIRoot.GetComponent<AbstractController>(), titleBar);
 
-        AbstractController controller = buySystemController.GetComponent<AssistantUpgradeController>();
+        AbstractController controller = viewAssistantUpgrade.GetComponent<AssistantUpgradeController>();
         UIRoot.GetComponent<AbstractController>().PushView(controller);
 
-        return buySystemController;
+        return viewAssistantUpgrade;
     }
 
     public void MoveOut() {

@@ -9,7 +9,7 @@ public class AssistantUpgradeProgressWidget : ProgressContinuousWidget {
         this.imgItem.spriteName = imgItem;
     }
 
-    public void Init(string imgItem) {
-        this.SetLabelItem(imgItem);
+    public void Init(string itemStr) {
+        this.SetLabelItem(itemStr);
     }
 }

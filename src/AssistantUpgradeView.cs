@@ -142,14 +142,14 @@ public class AssistantUpgradeView : AbstractView {
         }
     }
 
-    private string[] MakeItemString(string[] item, float val, int label, string format) {
-        if (val.CompareTo(0.0f) > 0) {
+    private string[] MakeItemString(string[] item, float addition, int label, string format) {
+        if (addition.CompareTo(0.0f) > 0) {
             if (!string.IsNullOrEmpty(item[0])) {
                 item[0] += "\n";
                 item[1] += "\n";
             }
             item[0] += i18n.GetString(label);
-            item[1] += string.Format(format, val);
+            item[1] += string.Format(format, addition);
         }
 
         return item;

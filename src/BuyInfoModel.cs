@@ -371,27 +371,27 @@ public class BuyInfoModel
 	 * 获得物品
 	 */
 	public static string GetItem(string itemType, int count) {
-		string text = string.Empty;
-		int num = count;
-		string text2 = string.Empty;
+		string itemText = string.Empty;
+		int itemCount = count;
+		string itemLines = string.Empty;
 		if (itemType.Equals (GameData.ItemTypeEnum.coin.ToString ())) {
 			GameSettings.AddCountCoin (count);
-			text = i18n.GetString (5);
+			itemText = i18n.GetString (5);
 		} else if (itemType.Equals (GameData.ItemTypeEnum.diamond.ToString ())) {
 			GameSettings.AddCountDiamond (count);
-			text = i18n.GetString (6);
+			itemText = i18n.GetString (6);
 		} else if (itemType.Equals (GameData.ItemTypeEnum.gas.ToString ())) {
 			GameSettings.AddCountGas (count);
-			text = i18n.GetString (7);
+			itemText = i18n.GetString (7);
 		} else if (itemType.Equals (GameData.ItemTypeEnum.n2o.ToString ())) {
 			GameSettings.AddCountN2O (count);
-			text = i18n.GetString (8);
+			itemText = i18n.GetString (8);
 		} else if (itemType.Equals (GameData.ItemTypeEnum.dash.ToString ())) {
 			GameSettings.AddCountDash (count);
-			text = i18n.GetString (9);
+			itemText = i18n.GetString (9);
 		} else if (itemType.Equals (GameData.ItemTypeEnum.magnet.ToString ())) {
 			GameSettings.AddCountMagnet (count);
-			text = i18n.GetString (10);
+			itemText = i18n.GetString (10);
 		}  else if (itemType.Equals (GameData.ItemTypeEnum.car.ToString ())) {
 			CarView cv = null;
 			GameObject uiRoot = GameObject.FindGameObjectWithTag ("UIRoot");
@@ -402,10 +402,10 @@ public class BuyInfoModel
 			foreach (CarInfo ci in toUnlockCars) {
 				GameSettings.UnlockCar (ci);
 				string carText = string.Format (i18n.GetString(562), i18n.GetString(ci.NameId), 1);
-				if (string.IsNullOrEmpty(text2)) {
-					text2 += carText;
+				if (string.IsNullOrEmpty(itemLines)) {
+					itemLines += carText;
 				} else {
-					text2 += "\n" + carText;
+					itemLines += "\n" + carText;
 				}
 				if (null != cv) {
 					if (ci.Id == CarInfoModel.GetSelected().Id) {
@@ -413,13 +413,13 @@ public class BuyInfoModel
 					}
 				}
 			}
-			num = toUnlockCars.Count;
+			itemCount = toUnlockCars.Count;
 		} else if (itemType.Equals(GameData.ItemTypeEnum.chapter.ToString())) {
 			LevelInfo[] levelInfos = LevelInfoModel.GetChapterArray(ChapterInfoData.datas[count].Id);
 			foreach (LevelInfo levelInfo in levelInfos) {
 				GameSettings.UnlockLevel(levelInfo);
 			}
-			text = i18n.GetString(195);       //Level
+			itemText = i18n.GetString(195);       //Level
 		} else if (itemType.Equals (GameData.ItemTypeEnum.upgrade.ToString ())) {
 		} else if (itemType.Equals (GameData.ItemTypeEnum.paint.ToString ())) {
 		} else if (itemType.Equals (GameData.ItemTypeEnum.gift.ToString ())) {
@@ -439,10 +439,10 @@ public class BuyInfoModel
 				} else {
 					getString = GetItem (item.Type, item.Count);
 				}
-				if (string.IsNullOrEmpty (text2)) {
-					text2 += getString;
+				if (string.IsNullOrEmpty (itemLines)) {
+					itemLines += getString;
 				} else {
-					text2 += "\n" + getString;
+					itemLines += "\n" + getString;
 				}
 			}
 		} else if (itemType.Equals(GameData.ItemTypeEnum.level.ToString())) {
@@ -450,7 +450,7 @@ public class BuyInfoModel
 			
 		}
 		TitleBarInfoWidget.UpdateDataAfterGetReward ();
-		return string.IsNullOrEmpty(text2) ? string.Format (i18n.GetString (562),  text, num) : text2;
+		return string.IsNullOrEmpty(itemLines) ? string.Format (i18n.GetString (562),  itemText, itemCount) : itemLines;
 	}
 
 

@@ -258,12 +258,12 @@ public class CarController : AbstractController {
         {
             return true;
         }
-        object[] equipInfoInfo = EquipInfoModel.CheckEquipLackInfo(LevelInfoModel.GetSelected());
-        if (null != equipInfoInfo)
+        object[] lackInfo = EquipInfoModel.CheckEquipLackInfo(LevelInfoModel.GetSelected());
+        if (null != lackInfo)
         {
             countTipEquipLack++;
-            equipLackInfo = (EquipInfo)equipInfoInfo[4];
-            ComponentConstant.CreateDialog(commonController, this, string.Format(i18n.GetString(550), equipInfoInfo[0], equipInfoInfo[1], equipInfoInfo[2], equipInfoInfo[3]), EquipLackConfirm, EquipLackCancel).InitText(btnTextId4Confirm: 525).InitTextSize(null, null, 30).ReverseDelClose(true).AppendBuyInfo(BuyInfoModel.GetInfo(equipLackInfo.BuyId));
+            equipLackInfo = (EquipInfo)lackInfo[4];
+            ComponentConstant.CreateDialog(commonController, this, string.Format(i18n.GetString(550), lackInfo[0], lackInfo[1], lackInfo[2], lackInfo[3]), EquipLackConfirm, EquipLackCancel).InitText(btnTextId4Confirm: 525).InitTextSize(null, null, 30).ReverseDelClose(true).AppendBuyInfo(BuyInfoModel.GetInfo(equipLackInfo.BuyId));
             return false;
         }
         else

@@ -33,7 +33,7 @@ public class EquipInfoModel
 
     static public object[] CheckEquipLackInfo(LevelInfo levelInfo)
     {
-        string pname = i18n.GetString(levelInfo.ModeInfo.NameSubId);
+        string modeName = i18n.GetString(levelInfo.ModeInfo.NameSubId);
         int? msgEquipId = null;
         EquipInfo equipCheckInfo = null;
 
@@ -95,7 +95,7 @@ public class EquipInfoModel
                     break;
             }
 
-            return new object[] { pname, i18n.GetString(msgEquipId.Value), COUNT_LESS, COUNT_SUPPLY, equipCheckInfo };
+            return new object[] { modeName, i18n.GetString(msgEquipId.Value), COUNT_LESS, COUNT_SUPPLY, equipCheckInfo };
         }
 
         return null;

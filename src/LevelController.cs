@@ -197,7 +197,7 @@ public class LevelController : AbstractController
 
 	public static void Create(CommonController commonController)
 	{
-		GameObject controller = (GameObject)Instantiate(Resources.Load("Prefab/View/ViewLevel"));
-		controller.GetComponent<LevelController>().Init(commonController);
+		GameObject obj = (GameObject)Instantiate(Resources.Load("Prefab/View/ViewLevel"));
+		obj.GetComponent<LevelController>().Init(commonController);
 	}
 }

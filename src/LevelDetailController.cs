@@ -49,28 +49,28 @@ public class LevelDetailController : AbstractController
 
 	public static AbstractController Create(LevelInfo info, UIEventListener.VoidDelegate delShowCarSelect)
 	{
-		GameObject prefab = (GameObject)Instantiate(Resources.Load("Prefab/View/ViewLevelDetail"));
+		GameObject obj = (GameObject)Instantiate(Resources.Load("Prefab/View/ViewLevelDetail"));
 		GameObject uiRoot = GameObject.FindGameObjectWithTag( "UIRoot" );
 		GameObject panelRoot = GameObject.FindGameObjectWithTag( "PanelRoot" );
-		prefab.transform.parent = panelRoot.transform;
+		obj.transform.parent = panelRoot.transform;
 
-		SwitchWidget switchWidget = prefab.GetComponent<SwitchWidget>();
+		SwitchWidget switchWidget = obj.GetComponent<SwitchWidget>();
 		if (null == switchWidget)
 		{
-			prefab.transform.localPosition = panelRoot.transform.localPosition;
+			obj.transform.localPosition = panelRoot.transform.localPosition;
 		}
 		else
 		{
-			prefab.transform.localPosition = switchWidget.posOut;
+			obj.transform.localPosition = switchWidget.posOut;
 		}
 
-		prefab.transform.localScale = panelRoot.transform.localScale;
-		prefab.transform.localEulerAngles = panelRoot.transform.localEulerAngles;
+		obj.transform.localScale = panelRoot.transform.localScale;
+		obj.transform.localEulerAngles = panelRoot.transform.localEulerAngles;
 
-		prefab.GetComponent<LevelDetailController>().Init( uiRoot.GetComponent<LevelView>(), info, delShowCarSelect );
-		AbstractController controller = prefab.GetComponent<LevelDetailController>();
+		obj.GetComponent<LevelDetailController>().Init( uiRoot.GetComponent<LevelView>(), info, delShowCarSelect );
+		AbstractController controller = obj.GetComponent<LevelDetailController>();
 		uiRoot.GetComponent<LevelController>().PushView(controller);
-		return prefab.GetComponent<LevelDetailController>();
+		return obj.GetComponent<LevelDetailController>();
 	}
 
 	public void MoveOut4Level()

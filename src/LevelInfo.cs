@@ -520,7 +520,7 @@ public class LevelInfo
 					if (playerInfo.CarInfo.PaintCurrent == null)
 					{
 						int carId = playerInfo.CarInfo.Id;
-						PaintInfo[] tempArray = PaintInfoModel.GetPaintList(carId);
+						PaintInfo[] paintArray = PaintInfoModel.GetPaintList(carId);
 
 						if (carCountDictionary.ContainsKey(carId))
 						{
@@ -530,12 +530,12 @@ public class LevelInfo
 						{
 							carCountDictionary.Add(carId, 0);
 						}
-						if (carCountDictionary[carId] >= tempArray.Length)
+						if (carCountDictionary[carId] >= paintArray.Length)
 						{
 							carCountDictionary[carId] = 0;
 						}
 
-						playerInfo.CarInfo.PaintCurrent = tempArray[carCountDictionary[carId]];
+						playerInfo.CarInfo.PaintCurrent = paintArray[carCountDictionary[carId]];
 					}
 
 					playerList.Add(new VehicleInfo(false, playerInfo.Name,

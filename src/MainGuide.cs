@@ -140,10 +140,10 @@ public class MainGuide : AbstractGuide
     /// </summary>
     private void Step03()
     {
-        GameObject temp = GameObject.FindGameObjectWithTag("ViewSignIn");
-        if (null != temp)
+        GameObject viewSignIn = GameObject.FindGameObjectWithTag("ViewSignIn");
+        if (null != viewSignIn)
         {
-            signInView = temp.GetComponent<SignInView>();
+            signInView = viewSignIn.GetComponent<SignInView>();
         }
 
         if (null == assistantWidget)

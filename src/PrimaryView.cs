@@ -160,9 +160,9 @@ public class PrimaryView : AbstractView
         titleBar.UpdateData();
     }
 
-    public void SetLoginAwardMark(int i)
+    public void SetLoginAwardMark(int count)
     {
-        btnLoginAward.SetMarkValue(i, new Vector3(-20f, 15f), 1);
+        btnLoginAward.SetMarkValue(count, new Vector3(-20f, 15f), 1);
     }
     public void Init(AbstractController controller, CommonController commonController)
     {

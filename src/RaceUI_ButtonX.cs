@@ -18,10 +18,10 @@ public class RaceUI_ButtonX
 	Vector3 position;
 	public bool active = true;
 
-	public void Setup(PressedCallback p, ReleasedCallback r)
+	public void Setup(PressedCallback pressedCallback, ReleasedCallback releasedCallback)
 	{
-		notify = p;
-		release = r;
+		notify = pressedCallback;
+		release = releasedCallback;
 	}
 
 	public bool TestTouch(int fingerId, TouchPhase phase, Vector2 position)

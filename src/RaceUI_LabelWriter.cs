@@ -60,9 +60,9 @@ public class RaceUI_LabelWriter : AbstractWidget
 		float time = Time.realtimeSinceStartup;
 		if(lastTime > 0 && currentCount < contentLength) {
 			passTime += (time - lastTime);
-			int t = (int)(passTime / charSpeed);
-			if(t > currentCount) {
-				currentCount = (t > contentLength) ? contentLength : t;
+			int charCount = (int)(passTime / charSpeed);
+			if(charCount > currentCount) {
+				currentCount = (charCount > contentLength) ? contentLength : charCount;
 				label.text = strContent.Substring(0, subIndexs[currentCount - 1]);
 				if(currentCount == contentLength)
 					notify(cachedGameObject);

@@ -27,7 +27,7 @@ public class ResultAfterWinController : AbstractController {
 	
 	private void Init(ResultInfo info) {
 		resultInfo = info;
-		ItemAssistantWidget assisData = ItemAssistantWidget.Create(resultAfterWinView.panel, 100, ItemAssistantWidget.POS_LEFT_BOTTOM, null, false, null);
+		ItemAssistantWidget itemAssistant = ItemAssistantWidget.Create(resultAfterWinView.panel, 100, ItemAssistantWidget.POS_LEFT_BOTTOM, null, false, null);
 		resultAfterWinView.Init(info);
 
         delBack = Continue;

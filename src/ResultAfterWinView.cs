@@ -120,20 +120,20 @@ public class ResultAfterWinView : AbstractView
 		{
 			ShowResultAwardRank();
 		}
-		float num = 1f;
+		float delay = 1f;
 		if (resultInfo.CoinBreak > 0)
 		{
-			Invoke("ShowResultAwardBreak", num);
-			num += 1f;
+			Invoke("ShowResultAwardBreak", delay);
+			delay += 1f;
 		}
 		if (resultInfo.CountCoinPickup > 0)
 		{
-			Invoke("ShowResultAwardPickup", num);
-			num += 1f;
+			Invoke("ShowResultAwardPickup", delay);
+			delay += 1f;
 		}
 		if (AssistantInfoModel.CurrentAssistantInfo.AdditionCoin.CompareTo(0f) > 0)
 		{
-			Invoke("ShowResultAwardAddition", num);
+			Invoke("ShowResultAwardAddition", delay);
 		}
 	}
 

@@ -110,20 +110,20 @@ public class ResultController : AbstractController
 	private void Init(RaceRegister[] registers)
 	{
 		this.registers = registers;
-		int num = 0;
+		int heroIndex = 0;
 		for (int i = 0; i < this.registers.Length; i++)
 		{
 			RaceRegister raceRegister = registers[i];
 			if (raceRegister.vehicle.isHero)
 			{
-				num = i;
+				heroIndex = i;
 				break;
 			}
 		}
 		for (int j = 0; j < this.registers.Length; j++)
 		{
 			RaceRegister register = registers[j];
-			resultView.AddPlayerResult(register, j, registers.Length, num);
+			resultView.AddPlayerResult(register, j, registers.Length, heroIndex);
 		}
 		hero = resultView.ItemHero;
 		AnalyzeResult();
@@ -212,8 +212,8 @@ public class ResultController : AbstractController
 			UMengConstant.FinishLevel(selected.SerialName);
 			TaskInfoModel.CompleteTask4Level(selected, TaskInfo.ScopeEnum.overall.ToString(), TaskInfo.ConditionEnum.equal.ToString(), TaskInfo.TypeEnum.level_pass.ToString(), selected.Id);
 			Invoke("PlayEffectWinInvoke", 1f);
-			float num = GameSettings.GetLevelRecord(selected.Id);
-			if (hero.Time < num || num < 0f)
+			float record = GameSettings.GetLevelRecord(selected.Id);
+			if (hero.Time < record || record < 0f)
 			{
 				GameSettings.SetLevelRecord(selected.Id, hero.Time);
 				isUpdateScore = true;
@@ -253,8 +253,8 @@ public class ResultController : AbstractController
 
 	protected void PlayEffectWinInvoke()
 	{
-		float[] array = ParticleConstant.ShowEffectWin(resultView.parentPan, resultView.imgTitle.gameObject);
-		resultView.PlaySoundWin(array);
+		float[] delays = ParticleConstant.ShowEffectWin(resultView.parentPan, resultView.imgTitle.gameObject);
+		resultView.PlaySoundWin(delays);
 	}
 
 	private void UpdateResult4Rank(LevelInfo levelInfo)
@@ -433,12 +433,12 @@ public class ResultController : AbstractController
 	public void ShowViewAfterResult()
 	{
 		GuideConstant.FinishGuideOne();
-		bool flag = true;
+		bool showGift = true;
 		if (isPass)
 		{
 			delBack = new UIEventListener.VoidDelegate(GetAward);
 			resultView.EnableAllButton();
-			if (flag && GiftInfoModel.NeedShowGift(resultInfo.LevelInfo, false))
+			if (showGift && GiftInfoModel.NeedShowGift(resultInfo.LevelInfo, false))
 			{
 				GiftInfo giftInfoById = GiftInfoModel.GetGiftInfoById(resultInfo.LevelInfo.GiftId.Value);
 				if (giftInfoById != null && giftInfoById.Type.Equals(GiftInfo.TypeEnum.superpack.ToString()) && !giftInfoById.IsGot)
@@ -464,7 +464,7 @@ public class ResultController : AbstractController
 			{
 				GameSettings.AddCountLevelLose(resultInfo.LevelInfo);
 			}
-			if (flag)
+			if (showGift)
 			{
 				if (GiftInfoModel.NeedShowGift(resultInfo.LevelInfo, false))
 				{

@@ -165,15 +165,15 @@ public class SignInController : AbstractController
 
     public static void Create(AbstractController controller, UIEventListener.VoidDelegate delBeforeSign, Constant.VoidBoolDelegate delAfterSign, double signInTime, int signInCount, int signInCountContinue, bool isNeedSignIn, bool isFirstIn)
     {
-        GameObject tutorialObj = (GameObject)Instantiate(Resources.Load("Prefab/View/ViewSignIn"));
+        GameObject viewSignIn = (GameObject)Instantiate(Resources.Load("Prefab/View/ViewSignIn"));
         GameObject root = GameObject.FindGameObjectWithTag("PanelRoot");
-        tutorialObj.transform.parent = root.transform.parent;
-        tutorialObj.transform.localPosition = root.transform.localPosition;
-        tutorialObj.transform.localScale = root.transform.localScale;
-        tutorialObj.transform.localEulerAngles = root.transform.localEulerAngles;
-        tutorialObj.GetComponent<SignInController>().Init(delBeforeSign, delAfterSign, signInTime, signInCount, signInCountContinue, isNeedSignIn, isFirstIn);
+        viewSignIn.transform.parent = root.transform.parent;
+        viewSignIn.transform.localPosition = root.transform.localPosition;
+        viewSignIn.transform.localScale = root.transform.localScale;
+        viewSignIn.transform.localEulerAngles = root.transform.localEulerAngles;
+        viewSignIn.GetComponent<SignInController>().Init(delBeforeSign, delAfterSign, signInTime, signInCount, signInCountContinue, isNeedSignIn, isFirstIn);
 
-        controller.PushView(tutorialObj.GetComponent<SignInController>());
+        controller.PushView(viewSignIn.GetComponent<SignInController>());
     }
 
     public static bool CheckShowSignIn(AbstractController controller, UIEventListener.VoidDelegate delBeforeSign, Constant.VoidBoolDelegate delAfterSign, bool isActive, bool isFirstIn)

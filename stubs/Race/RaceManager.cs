@@ -197,8 +197,8 @@ public class RaceManager
         {
             return a.register.finished && b.register.finished ? a.register.totalTime.CompareTo(b.register.totalTime) : b.distance.CompareTo(a.distance);
         }
-        int score = ItemPlayerResultWidget.GetScore(levelConfig.mode, b.register).CompareTo(ItemPlayerResultWidget.GetScore(levelConfig.mode, a.register));
-        return score != 0 ? score : b.distance.CompareTo(a.distance);
+        int byScore = ItemPlayerResultWidget.GetScore(levelConfig.mode, b.register).CompareTo(ItemPlayerResultWidget.GetScore(levelConfig.mode, a.register));
+        return byScore != 0 ? byScore : b.distance.CompareTo(a.distance);
     }
 
     private void UpdateRanks()
