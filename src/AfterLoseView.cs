@@ -77,7 +77,7 @@ public class AfterLoseView : AbstractView {
 		} else {	//失败
 			tip = i18n.GetString(740);
 		}
-		ResultAfterLoseGuide.Create(gameObject, (int)mask.depth, this, tip);
+		ResultAfterLoseGuide.Create(gameObject, mask.depth, this, tip);
 	}
 
     public void BuyedItem01() {

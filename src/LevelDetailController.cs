@@ -21,7 +21,7 @@ public class LevelDetailController : AbstractController
         this.levelView = view;
         this.delShowCarSelect = delShowCarSelect;
 
-		SwitchWidget titleBarSwitchWidget = ((Component)view.titleBar).GetComponent<SwitchWidget>();
+		SwitchWidget titleBarSwitchWidget = view.titleBar.GetComponent<SwitchWidget>();
 		titleBarSwitchWidget.In();
 
 		levelDetailView.SetDelSelectCar( this.ShowCarSelect );
@@ -75,7 +75,7 @@ public class LevelDetailController : AbstractController
 
 	public void MoveOut4Level()
 	{
-		SwitchWidget titleBarSwitchWidget = ((Component)levelView.titleBar).GetComponent<SwitchWidget>();
+		SwitchWidget titleBarSwitchWidget = levelView.titleBar.GetComponent<SwitchWidget>();
 		titleBarSwitchWidget.Out();
 
 		SwitchWidget thisSwitchWidget = GetComponent<SwitchWidget>();
@@ -84,7 +84,7 @@ public class LevelDetailController : AbstractController
 
 	public void MoveOut4Car()
 	{
-		SwitchWidget titleBarSwitchWidget = ((Component)levelView.titleBar).GetComponent<SwitchWidget>();
+		SwitchWidget titleBarSwitchWidget = levelView.titleBar.GetComponent<SwitchWidget>();
 		titleBarSwitchWidget.Out();
 
 		SwitchWidget thisSwitchWidget = GetComponent<SwitchWidget>();

@@ -289,8 +289,7 @@ public class PrimaryController : AbstractController
     protected void AssistantInvoke()
     {
         primaryView.titleBar.ShowBtnBack();
-        var obj = AssistantUpgradeController.Create(primaryView.Hide4Assistant, primaryView.titleBar);
-        primaryView.ObjAssistantUpgrade = obj;
+        primaryView.ObjAssistantUpgrade = AssistantUpgradeController.Create(primaryView.Hide4Assistant, primaryView.titleBar);
 
     }
 

@@ -60,7 +60,7 @@ public class ResultAfterWinView : AbstractView
 			elapsed += Time.deltaTime;
 			if (elapsed < 1f)
 			{
-				labelCoin.text = Mathf.RoundToInt(Easing.Linear(elapsed, (float)this.coinStart.Value, (float)this.coinOffset, 1f)).ToString();
+				labelCoin.text = Mathf.RoundToInt(Easing.Linear(elapsed, this.coinStart.Value, this.coinOffset, DURATION_COIN)).ToString();
 			}
 			else
 			{
@@ -108,7 +108,7 @@ public class ResultAfterWinView : AbstractView
 		int coinRank = resultInfo.CoinRank;
 		int coinBreak = resultInfo.CoinBreak;
 		int countCoinPickup = resultInfo.CountCoinPickup;
-		countCoinTotal = Mathf.RoundToInt((float)(coinRank + coinBreak + countCoinPickup) * (1f + AssistantInfoModel.CurrentAssistantInfo.AdditionCoin));
+		countCoinTotal = Mathf.RoundToInt((coinRank + coinBreak + countCoinPickup) * (1f + AssistantInfoModel.CurrentAssistantInfo.AdditionCoin));
 		GameSettings.AddCountCoin(countCoinTotal);
 		
 		Invoke("UpdateCoinInvoke", 0.42f * resultInfo.CountMedal);
@@ -209,7 +209,7 @@ public class ResultAfterWinView : AbstractView
 
 	protected void ShowGift()
 	{
-		GiftController.Create(null, base.GetComponent<ResultAfterWinController>(), null, GiftInfoModel.GetGiftInfoById(resultInfo.LevelInfo.GiftId.Value), null, (int)mask.depth, null, null, null, true);
+		GiftController.Create(null, base.GetComponent<ResultAfterWinController>(), null, GiftInfoModel.GetGiftInfoById(resultInfo.LevelInfo.GiftId.Value), null, mask.depth, null, null, null, true);
 		Invoke("ShowGiftInvoke", 0.2f);
 	}
 
@@ -243,7 +243,7 @@ public class ResultAfterWinView : AbstractView
 	protected void ShowResultAwardAddition()
 	{
 		ItemResultAwardCoinWidget.Create(panCoinList, i18n.GetString(353), string.Format("+{0:F1}%", AssistantInfoModel.CurrentAssistantInfo.AdditionCoin * 100f));
-		coinCount = Mathf.RoundToInt((float)coinCount * (1f + AssistantInfoModel.CurrentAssistantInfo.AdditionCoin));
+		coinCount = Mathf.RoundToInt(coinCount * (1f + AssistantInfoModel.CurrentAssistantInfo.AdditionCoin));
 		IncreaseCoin();
 	}
 
@@ -262,7 +262,7 @@ public class ResultAfterWinView : AbstractView
 			current.Disabled();
 		}
 		treasureSpecial.Disabled();
-		Invoke(invokeName, 0.5f * (float)treasureNormalList.Count);
+		Invoke(invokeName, 0.5f * treasureNormalList.Count);
 	}
 
 	protected void ShowGuideResultRewardInvoke()

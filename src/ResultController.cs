@@ -36,7 +36,7 @@ public class ResultController : AbstractController
 	private void ShowSuperGift(GameObject button)
 	{
 		resultView.Show4Gift();
-		GiftController.Create(null, this, null, GiftInfoModel.GetSuperGiftInfo(), null, (int)resultView.mask.depth, new UIEventListener.VoidDelegate(resultView.Hide4Gift), new UIEventListener.VoidDelegate(resultView.Hide4Gift), resultView.btnSuperGift.transform.localPosition, null, true);
+		GiftController.Create(null, this, null, GiftInfoModel.GetSuperGiftInfo(), null, resultView.mask.depth, new UIEventListener.VoidDelegate(resultView.Hide4Gift), new UIEventListener.VoidDelegate(resultView.Hide4Gift), resultView.btnSuperGift.transform.localPosition, null, true);
 	}
 
 	private void GetAward(GameObject button)
@@ -49,7 +49,7 @@ public class ResultController : AbstractController
 		}
 		else
 		{
-			GiftController.Create(null, this, null, GiftInfoModel.GetGiftInfoByCarId(selected.CarInfo.Id), null, (int)resultView.mask.depth, new UIEventListener.VoidDelegate(ShowMainView), null, null, true);
+			GiftController.Create(null, this, null, GiftInfoModel.GetGiftInfoByCarId(selected.CarInfo.Id), null, resultView.mask.depth, new UIEventListener.VoidDelegate(ShowMainView), null, null, true);
 		}
 	}
 
@@ -275,7 +275,7 @@ public class ResultController : AbstractController
 		{
 			descCondition = i18n.GetString(332);
 		}
-		resultView.UpdateResult(isPass, descCondition, string.Format(i18n.GetString(333), Utils.ConvertTime2String((float)levelInfo.ConditionPass)));
+		resultView.UpdateResult(isPass, descCondition, string.Format(i18n.GetString(333), Utils.ConvertTime2String(levelInfo.ConditionPass)));
 	}
 
 	private void UpdateResult4Impact(LevelInfo levelInfo)
@@ -370,17 +370,17 @@ public class ResultController : AbstractController
 	{
 		if (register.IsPassSketchy)
 		{
-			if (levelInfo.ConditionGold > 0 && result <= (float)levelInfo.ConditionGold)
+			if (levelInfo.ConditionGold > 0 && result <= levelInfo.ConditionGold)
 			{
 				isPass = true;
 				medalCount = 3;
 			}
-			else if (levelInfo.ConditionSilver > 0 && result <= (float)levelInfo.ConditionSilver)
+			else if (levelInfo.ConditionSilver > 0 && result <= levelInfo.ConditionSilver)
 			{
 				isPass = true;
 				medalCount = 2;
 			}
-			else if (levelInfo.ConditionCopper > 0 && result <= (float)levelInfo.ConditionCopper)
+			else if (levelInfo.ConditionCopper > 0 && result <= levelInfo.ConditionCopper)
 			{
 				isPass = true;
 				medalCount = 1;
@@ -402,17 +402,17 @@ public class ResultController : AbstractController
 	{
 		if (register.IsPassSketchy)
 		{
-			if (levelInfo.ConditionGold > 0 && result >= (float)levelInfo.ConditionGold)
+			if (levelInfo.ConditionGold > 0 && result >= levelInfo.ConditionGold)
 			{
 				isPass = true;
 				medalCount = 3;
 			}
-			else if (levelInfo.ConditionSilver > 0 && result >= (float)levelInfo.ConditionSilver)
+			else if (levelInfo.ConditionSilver > 0 && result >= levelInfo.ConditionSilver)
 			{
 				isPass = true;
 				medalCount = 2;
 			}
-			else if (levelInfo.ConditionCopper > 0 && result >= (float)levelInfo.ConditionCopper)
+			else if (levelInfo.ConditionCopper > 0 && result >= levelInfo.ConditionCopper)
 			{
 				isPass = true;
 				medalCount = 1;
@@ -445,7 +445,7 @@ public class ResultController : AbstractController
 				{
 					resultView.Show4Gift();
 					resultView.btnSuperGift.Show();
-					GiftController.Create(null, this, null, giftInfoById, null, (int)resultView.mask.depth, new UIEventListener.VoidDelegate(resultView.Hide4Gift), new UIEventListener.VoidDelegate(resultView.Hide4Gift), resultView.btnSuperGift.transform.localPosition, null, true);
+					GiftController.Create(null, this, null, giftInfoById, null, resultView.mask.depth, new UIEventListener.VoidDelegate(resultView.Hide4Gift), new UIEventListener.VoidDelegate(resultView.Hide4Gift), resultView.btnSuperGift.transform.localPosition, null, true);
 				}
 			}
 			if (resultInfo.LevelInfo.IsBattleLevel)
@@ -469,7 +469,7 @@ public class ResultController : AbstractController
 				if (GiftInfoModel.NeedShowGift(resultInfo.LevelInfo, false))
 				{
 					resultView.Show4Gift();
-					Vector3? originPosition = default(Vector3?);
+					Vector3? originPosition = null;
 					GiftInfo giftInfoById = GiftInfoModel.GetGiftInfoById(resultInfo.LevelInfo.GiftId.Value);
 					if (giftInfoById != null && giftInfoById.Type.Equals(GiftInfo.TypeEnum.superpack.ToString()))
 					{
@@ -478,9 +478,9 @@ public class ResultController : AbstractController
 							return;
 						}
 						resultView.btnSuperGift.Show();
-						originPosition = new Vector3?(resultView.btnSuperGift.transform.localPosition);
+						originPosition = resultView.btnSuperGift.transform.localPosition;
 					}
-					GiftController.Create(null, this, null, giftInfoById, null, (int)resultView.mask.depth, new UIEventListener.VoidDelegate(resultView.Hide4Gift), new UIEventListener.VoidDelegate(resultView.Hide4Gift), originPosition, null, true);
+					GiftController.Create(null, this, null, giftInfoById, null, resultView.mask.depth, new UIEventListener.VoidDelegate(resultView.Hide4Gift), new UIEventListener.VoidDelegate(resultView.Hide4Gift), originPosition, null, true);
 					resultView.EnableAllButton();
 				}
 				else
@@ -495,14 +495,14 @@ public class ResultController : AbstractController
 	{
 		if (GiftInfoModel.NeedShowGift(resultInfo.LevelInfo, false))
 		{
-			Vector3? originPosition = default(Vector3?);
+			Vector3? originPosition = null;
 			GiftInfo giftInfoById = GiftInfoModel.GetGiftInfoById(resultInfo.LevelInfo.GiftId.Value);
 			if (giftInfoById != null && giftInfoById.Type.Equals(GiftInfo.TypeEnum.superpack.ToString()))
 			{
 				resultView.btnSuperGift.Show();
-				originPosition = new Vector3?(resultView.btnSuperGift.transform.localPosition);
+				originPosition = resultView.btnSuperGift.transform.localPosition;
 			}
-			GiftController.Create(null, this, null, giftInfoById, null, (int)resultView.mask.depth, new UIEventListener.VoidDelegate(resultView.Hide4Gift), new UIEventListener.VoidDelegate(resultView.Hide4Gift), originPosition, null, true);
+			GiftController.Create(null, this, null, giftInfoById, null, resultView.mask.depth, new UIEventListener.VoidDelegate(resultView.Hide4Gift), new UIEventListener.VoidDelegate(resultView.Hide4Gift), originPosition, null, true);
 			resultView.EnableAllButton();
 		}
 	}

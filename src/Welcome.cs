@@ -25,15 +25,15 @@ public class Welcome : MonoBehaviour
 	{
 		UMengConstant.CheckFirstLaunch();
 		
-		if(540f / (float)Screen.height > 960f / (float)Screen.width)
+		if(540f / Screen.height > 960f / Screen.width)
 		{
 			Constant.ratioWidth = 1.0f;
-			Constant.ratioHeight = 960f * (float)Screen.height / (540f * (float)Screen.width);	
+			Constant.ratioHeight = 960f * Screen.height / (540f * Screen.width);	
 			Constant.ratioChanged = Constant.ratioHeight;
 		}
 		else
 		{
-			Constant.ratioWidth = 540f * (float)Screen.width / (960f * (float)Screen.height);
+			Constant.ratioWidth = 540f * Screen.width / (960f * Screen.height);
 			Constant.ratioHeight = 1.0f;
 			Constant.ratioChanged = Constant.ratioWidth;
 		}
