@@ -86,7 +86,7 @@ public class AssistantUpgradeView : AbstractView {
 
     protected void PlayUpgradeSound() {
         this.effect = ParticleConstant.ShowEffectUpgradeAssistant(gameObject, itemAssistantWidget.transform, itemAssistantWidget.imgAssistant);
-        if (GameSettings.SoundSwitch == 1) {
+        if (GameSettings.SoundSwitch == (int)GameData.ToggleValueEnum.on) {
             soundUpgrade.Play();
         }
     }

@@ -87,8 +87,8 @@ public class CarController : AbstractController {
         if (LevelInfoModel.PlayLevelTest())
         {
             UMengConstant.CheckFirstTryViewFromGarage();
-            CarView.entry = 2;
-            SceneConstant.ReplaceScene(this, 0, 20);
+            CarView.entry = (int)CarView.EntryEnum.test;
+            SceneConstant.ReplaceScene(this, (int)SceneEnum.H, SceneConstant.SCENE_CAR);
         }
     }
     private void ShowSuperGift(GameObject button)
@@ -158,7 +158,7 @@ public class CarController : AbstractController {
     private bool CheckPerformance()
     {
         LevelInfo levelInfo = LevelInfoModel.GetSelected();
-        if (levelInfo.ModeInfo.Id == 5)
+        if (levelInfo.ModeInfo.Id == RaceMode.MODE_DRIFT)
         {
             CarInfo carInfo = CarInfoModel.GetSelected();
             if (carInfo.Control >= 70f)
@@ -175,7 +175,7 @@ public class CarController : AbstractController {
             }
             return false;
         }
-        else if (levelInfo.ModeInfo.Id == 2)
+        else if (levelInfo.ModeInfo.Id == RaceMode.MODE_IMPACT)
         {
             CarInfo carInfo = CarInfoModel.GetSelected();
             if (carInfo.Crash >= 2)

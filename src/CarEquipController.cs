@@ -19,7 +19,7 @@ public class CarEquipController : AbstractController
     {
         
         carEquipView.Show4Gift();
-        GiftController.Create(null, parentController, null, GiftInfoModel.GetGiftInfoById(0), null, 0, carEquipView.UpdateEquipInfo, carEquipView.Hide4Gift, carEquipView.btnItempack.transform.localPosition);
+        GiftController.Create(null, parentController, null, GiftInfoModel.GetGiftInfoById(GiftInfoData.GIFT_ITEMPACK), null, 0, carEquipView.UpdateEquipInfo, carEquipView.Hide4Gift, carEquipView.btnItempack.transform.localPosition);
     }
     void Upgrade(GameObject button)
     {

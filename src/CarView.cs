@@ -650,7 +650,7 @@ public class CarView : AbstractView
 			{
 				ratio = new Vector3(Constant.ratioWidth, Constant.ratioHeight, 1);
 			}
-			labelPerformanceScore.transform.localPosition = Vector3.Scale(new Vector3(0-333, 147, 0), ratio);
+			labelPerformanceScore.transform.localPosition = Vector3.Scale(new Vector3(-333, 147, 0), ratio);
 			Invoke("ResetEffectLine", 0.5f);
 			isUpgradeView = false;
 			return true;

@@ -174,7 +174,7 @@ public class LevelInfo
 
     public string GetConditionPassShow()
     {
-        if (modeId == 1)
+        if (modeId == RaceMode.MODE_TIMEATTACK)
         {
             return string.Format(i18n.GetString(ModeInfo.DescId), Utils.ConvertTime2String(ConditionPass));
         }

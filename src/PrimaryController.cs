@@ -177,8 +177,8 @@ public class PrimaryController : AbstractController
         if (LevelInfoModel.PlayLevelTest())
         {
             UMengConstant.CheckFirstTryView();
-            CarView.entry = 2;
-            SceneConstant.ReplaceScene(this, 0, 20);
+            CarView.entry = (int)CarView.EntryEnum.test;
+            SceneConstant.ReplaceScene(this, (int)SceneEnum.H, SceneConstant.SCENE_CAR);
         }
     }
 
@@ -231,7 +231,7 @@ public class PrimaryController : AbstractController
 
     private void GiftItemPack(GameObject button)
     {
-        GiftController.Create(commonController, this, null, GiftInfoModel.GetGiftInfoById(0), null, 0, null, null, primaryView.btnGiftItemPack.transform.localPosition + primaryView.btnGiftItemPack.transform.parent.transform.localPosition, null, true);
+        GiftController.Create(commonController, this, null, GiftInfoModel.GetGiftInfoById(GiftInfoData.GIFT_ITEMPACK), null, 0, null, null, primaryView.btnGiftItemPack.transform.localPosition + primaryView.btnGiftItemPack.transform.parent.transform.localPosition, null, true);
     }
 
     private void GiftRichPack(GameObject button)
@@ -300,9 +300,9 @@ public class PrimaryController : AbstractController
     protected void CarSelectInvoke()
     {
         LevelInfoModel.AppointedLevel = null;
-        CarView.entry = 1;
+        CarView.entry = (int)CarView.EntryEnum.garage;
 
-        SceneConstant.ReplaceScene(this, 0, 20);
+        SceneConstant.ReplaceScene(this, (int)SceneEnum.H, SceneConstant.SCENE_CAR);
     }
 
     //联机模式
@@ -333,7 +333,7 @@ public class PrimaryController : AbstractController
 
     protected void OnlineInvoke()
     {
-        SceneConstant.ReplaceScene(this, 0, 11);
+        SceneConstant.ReplaceScene(this, (int)SceneEnum.H, SceneConstant.SCENE_LEVEL_BATTLE);
     }
 
     //传统模式
@@ -350,7 +350,7 @@ public class PrimaryController : AbstractController
     {
         UMengConstant.CheckFirstClickLevel();
         LevelView.entry = 1;
-        SceneConstant.ReplaceScene(this, 0, 10);
+        SceneConstant.ReplaceScene(this, (int)SceneEnum.H, SceneConstant.SCENE_LEVEL);
     }
 
     private void NoticeConfirm(GameObject button)

@@ -297,14 +297,14 @@ public class PrimaryView : AbstractView
         this.commonController = commonController;
         commonController.DisableView();
         
-        MainGuide.Create(panelRoot.transform.parent.gameObject, (int)StoreView.tabIndex4Store.dollars, this);
+        MainGuide.Create(panelRoot.transform.parent.gameObject, 1, this);
     }
 
     public void ShowGuideMain4Assistant(CommonController commonController)
     {
         this.commonController = commonController;
         commonController.DisableView();
-        MainGuide4Assistant.Create(panelRoot, (int)StoreView.tabIndex4Store.dollars, this);
+        MainGuide4Assistant.Create(panelRoot, 1, this);
     }
 
     public void CheckNeedShowGuideSimpleMain(CommonController commonController)
@@ -313,7 +313,7 @@ public class PrimaryView : AbstractView
         {
             this.commonController = commonController;
             commonController.DisableView();
-            SimpleMainGuide.Create(panelRoot, (int)StoreView.tabIndex4Store.dollars, this);
+            SimpleMainGuide.Create(panelRoot, 1, this);
         }
     }
 

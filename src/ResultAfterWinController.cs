@@ -43,7 +43,7 @@ public class ResultAfterWinController : AbstractController {
 	 * 主界面
 	 */
 	private void ShowMainView(GameObject button) {
-		SceneConstant.ShowCommonScene(0, 0);
+		SceneConstant.ShowCommonScene(SceneConstant.SCENE_PRIMARY, SceneConstant.SCENE_PRIMARY);
 	}
 	
 	/**
@@ -51,9 +51,9 @@ public class ResultAfterWinController : AbstractController {
 	 */
 	private void Continue(GameObject button) {
         if (!resultInfo.LevelInfo.IsBattleLevel) {
-            SceneConstant.ShowCommonScene(10, 0);
+            SceneConstant.ShowCommonScene(SceneConstant.SCENE_LEVEL, SceneConstant.SCENE_PRIMARY);
         } else {
-            SceneConstant.ShowCommonScene(11, 0);
+            SceneConstant.ShowCommonScene(SceneConstant.SCENE_LEVEL_BATTLE, SceneConstant.SCENE_PRIMARY);
 		}
 	}
 

@@ -58,7 +58,7 @@ public class ResultAfterWinView : AbstractView
 		if (coinStart.HasValue)
 		{
 			elapsed += Time.deltaTime;
-			if (elapsed < 1f)
+			if (elapsed < DURATION_COIN)
 			{
 				labelCoin.text = Mathf.RoundToInt(Easing.Linear(elapsed, this.coinStart.Value, this.coinOffset, DURATION_COIN)).ToString();
 			}

@@ -55,33 +55,33 @@ public class ResultController : AbstractController
 
 	private void ShowMainView(GameObject button)
 	{
-		SceneConstant.ShowCommonScene(0, 0);
+		SceneConstant.ShowCommonScene(SceneConstant.SCENE_PRIMARY, SceneConstant.SCENE_PRIMARY);
 	}
 
 	private void Upgrade(GameObject button)
 	{
-		CarView.entry = 3;
+		CarView.entry = (int)CarView.EntryEnum.resultFail;
 		int branch = 0;
 		if (LevelInfoModel.GetSelected().IsBattleLevel)
 		{
-			branch = SceneConstant.getBranchOfScene(11);
+			branch = SceneConstant.getBranchOfScene(SceneConstant.SCENE_LEVEL_BATTLE);
 		}
 		else
 		{
-			branch = SceneConstant.getBranchOfScene(10);
+			branch = SceneConstant.getBranchOfScene(SceneConstant.SCENE_LEVEL);
 		}
-		SceneConstant.ShowCommonScene(20, branch);
+		SceneConstant.ShowCommonScene(SceneConstant.SCENE_CAR, branch);
 	}
 
 	private void SelectLevel(GameObject button)
 	{
 		if (!resultInfo.LevelInfo.IsBattleLevel)
 		{
-			SceneConstant.ShowCommonScene(10, 0);
+			SceneConstant.ShowCommonScene(SceneConstant.SCENE_LEVEL, SceneConstant.SCENE_PRIMARY);
 		}
 		else
 		{
-			SceneConstant.ShowCommonScene(11, 0);
+			SceneConstant.ShowCommonScene(SceneConstant.SCENE_LEVEL_BATTLE, SceneConstant.SCENE_PRIMARY);
 		}
 	}
 
@@ -97,13 +97,13 @@ public class ResultController : AbstractController
 			int branch = 0;
 			if (LevelInfoModel.GetSelected().IsBattleLevel)
 			{
-				branch = SceneConstant.getBranchOfScene(11);
+				branch = SceneConstant.getBranchOfScene(SceneConstant.SCENE_LEVEL_BATTLE);
 			}
 			else
 			{
-				branch = SceneConstant.getBranchOfScene(10);
+				branch = SceneConstant.getBranchOfScene(SceneConstant.SCENE_LEVEL);
 			}
-			SceneConstant.ShowCommonScene(20, branch);
+			SceneConstant.ShowCommonScene(SceneConstant.SCENE_CAR, branch);
 		}
 	}
 

@@ -247,6 +247,6 @@ public class BattleTest : GameTest
         Engine.Wait(0.5f);
         Assert.True(failed);
         // a race the award table has no gift for: an empty gift
-        Assert.Empty(BattleAwardInfoModel.GetAwardInfoByRank(1).GetGiftInfo(3).ItemList);
+        Assert.Empty(BattleAwardInfoModel.GetAwardInfoByRank(1).GetGiftInfo(RaceMode.MODE_COIN).ItemList);
     }
 }

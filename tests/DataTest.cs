@@ -109,8 +109,8 @@ public class DataTest : GameTest
         {
             Assert.Equal(rank[1], BattleAwardInfoModel.GetAwardInfoByRank(rank[0]).NameId);
         }
-        GiftInfo gift = BattleAwardInfoModel.GetAwardInfoByRank(1).GetGiftInfo(5);
+        GiftInfo gift = BattleAwardInfoModel.GetAwardInfoByRank(1).GetGiftInfo(RaceMode.MODE_DRIFT);
         Assert.Equal(GiftInfoData.GIFT_BATTLE_DRIFT1, gift.Id);
-        Assert.Equal(LevelInfoData.datas[63], LevelInfoModel.GetBattleLevel(new EntityRaceInfo { matchType = 5 }));
+        Assert.Equal(LevelInfoData.datas[63], LevelInfoModel.GetBattleLevel(new EntityRaceInfo { matchType = RaceMode.MODE_DRIFT }));
     }
 }

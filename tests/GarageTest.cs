@@ -14,7 +14,7 @@ public class GarageTest : GameTest
         PlayerPrefs.SetInt("GuideStage", 8);
         LevelInfoModel.SetSelected(LevelInfoData.datas[levelId]);
         CarView.entry = (int)entry;
-        SceneConstant.ShowCommonScene(20, 0);
+        SceneConstant.ShowCommonScene(SceneConstant.SCENE_CAR, SceneConstant.SCENE_PRIMARY);
         Engine.Wait(1f);
         return Find<CarView>();
     }

@@ -128,7 +128,7 @@ public class LevelTest : GameTest
         Assert.Equal(2, GameSettings.IndexLevelPage);
 
         // on the battle scene's one page
-        GameSettings.BattleInfo = new EntityBattleInfo { raceList = new List<EntityRaceInfo> { new EntityRaceInfo { matchType = 1 } } };
+        GameSettings.BattleInfo = new EntityBattleInfo { raceList = new List<EntityRaceInfo> { new EntityRaceInfo { matchType = RaceMode.MODE_TIMEATTACK } } };
         SceneConstant.ShowCommonScene(SceneConstant.SCENE_LEVEL_BATTLE, SceneConstant.SCENE_PRIMARY);
         Engine.Wait(1f);
         GameSettings.ChapterNew = "187";

@@ -118,9 +118,9 @@ public class MenuTest : GameTest
     {
         GuideConstant.FinishGuideTwo();
         PrimaryController primary = StartMenu();
-        SceneConstant.ReplaceScene(primary, 0, 20);
+        SceneConstant.ReplaceScene(primary, (int)SceneEnum.H, SceneConstant.SCENE_CAR);
         Engine.Wait(1f);
-        SceneConstant.ReplaceScene(Find<CarController>(), 0, 20);
+        SceneConstant.ReplaceScene(Find<CarController>(), (int)SceneEnum.H, SceneConstant.SCENE_CAR);
         Engine.Wait(1f);
         Engine.PressKey(KeyCode.Escape);
         Engine.Wait(1f);
