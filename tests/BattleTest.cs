@@ -6,7 +6,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// The notice (J5) and the online battle (J30), against the server stand-in started on a free loopback port.
+// The notice and the online battle, against the server stand-in started on a free loopback port.
 public class BattleTest : GameTest
 {
     private readonly List<GameServer> servers = new List<GameServer>();
